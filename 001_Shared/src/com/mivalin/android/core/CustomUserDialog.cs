@@ -1,0 +1,68 @@
+using System;
+using Acr.UserDialogs;
+using Android.App;
+
+using Android.Widget;
+using Cirrious.CrossCore;
+using Cirrious.MvvmCross.Droid.Views;
+using Java.Lang;
+
+namespace com.mivalin.android.core
+{
+    /// <summary>
+    /// Replaces the stock alert and confirm dialogs with the app's own layouts, always shown on the
+    /// current top activity.
+    /// </summary>
+    public class CustomUserDialog : UserDialogsImpl
+    {
+        public CustomUserDialog() : base(null)
+        {
+        }
+
+        public CustomUserDialog(Func<Activity> getTopActivity) : base(getTopActivity)
+        {
+        }
+
+        public override void Alert(AlertConfig config)
+        {
+            var topActivity = Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
+            var activity = topActivity.Activity;
+            var infalator = activity.LayoutInflater;
+            // Theme constant 3 is passed straight to AlertDialog.Builder as the dialog theme.
+            var builder = new AlertDialog.Builder(activity, 3);
+            var dialogLayout = infalator.Inflate(Resource.Layout.customAlertDialog, null);
+            builder.SetView(dialogLayout);
+            var dialog = builder.Create();
+            var text = (TextView) dialogLayout.FindViewById(Resource.Id.dialogText);
+            // Only the message is shown; the title and OK text in the config are not used here.
+            text.SetText(config.Message, TextView.BufferType.Spannable);
+            var ok = (Button) dialogLayout.FindViewById(Resource.Id.okBtn);
+            // OK just dismisses; no callback from the config is invoked.
+            ok.Click += (b, c) => { dialog.Dismiss(); };
+            dialog.Show();
+        }
+
+        public override void Confirm(ConfirmConfig config)
+        {
+            var topActivity = Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
+            var activity = topActivity.Activity;
+            var infalator = activity.LayoutInflater;
+            var builder = new AlertDialog.Builder(activity, 3);
+            var dialogLayout = infalator.Inflate(Resource.Layout.customConfirmDialog, null);
+            builder.SetView(dialogLayout);
+            var dialog = builder.Create();
+            var text = (TextView) dialogLayout.FindViewById(Resource.Id.dialogText);
+            text.SetText(config.Message, TextView.BufferType.Spannable);
+            var ok = (Button) dialogLayout.FindViewById(Resource.Id.okBtn);
+            ok.Text = config.OkText;
+            // Confirm reports true or false through OnConfirm, but neither button dismisses the
+            // dialog here, so the callback is responsible for closing it.
+            ok.Click += (sender, args) => { config.OnConfirm.Invoke(true); };
+            var cancel = (Button) dialogLayout.FindViewById(Resource.Id.cancelBtn);
+            cancel.Text = config.CancelText;
+            cancel.Click += (sender, args) => { config.OnConfirm.Invoke(false); };
+
+            dialog.Show();
+        }
+    }
+}
