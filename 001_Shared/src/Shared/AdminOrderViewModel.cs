@@ -175,8 +175,8 @@ namespace Shared
             String weightObtained = null;
             if (result != null)
             {
-                weightObtained = result.GetValueOrDefault("Weight");
-                barcode = result.GetValueOrDefault("Code");
+                result.TryGetValue("Weight", out weightObtained);
+                result.TryGetValue("Code", out barcode);
             }
             bool found = false;
             String strippedBarcode = stripCode(barcode);

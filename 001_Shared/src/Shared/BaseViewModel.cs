@@ -20,13 +20,13 @@ namespace Shared
         private bool _isLoading;
 
         /// <summary>
-        /// One HttpClient is shared by every view model; its timeout and default headers are set
-        /// again on each request and apply to all of them.
+        /// One HttpClient is shared by every view model; its timeout is set once here, and its
+        /// default headers are set again on each request and apply to all of them.
         /// </summary>
         public static HttpClient client = new HttpClient(new HttpClientHandler()
         {
             AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate
-        });
+        }) { Timeout = TimeSpan.FromSeconds(20) };
 
         public bool IsLoading
         {
@@ -65,13 +65,14 @@ namespace Shared
         {
             HttpStatusCode httpStatusCode = httpResponseMessage.StatusCode;
             // 200 returns at once and 404 becomes ItemNotFoundException; any other non-success
-            // code throws from EnsureSuccessStatusCode.
+            // code throws a message that starts with the code, which the callers test.
             if ((int)HttpStatusCode.OK == (int)httpStatusCode) return;
             if ((int)HttpStatusCode.NotFound == (int)httpStatusCode)
             {
                 throw new ItemNotFoundException(httpResponseMessage);
             }
-            httpResponseMessage.EnsureSuccessStatusCode();
+            if (!httpResponseMessage.IsSuccessStatusCode)
+                throw new HttpRequestException((int)httpStatusCode + " (" + httpResponseMessage.ReasonPhrase + ")");
         }
 
         /// <summary>
@@ -174,7 +175,6 @@ namespace Shared
                 HttpResponseMessage httpResponseMessage = null;
                 try
                 {
-                    client.Timeout = TimeSpan.FromSeconds(20);
                     // TryAddWithoutValidation adds to the shared client's defaults again on every
                     // call.
                     client.DefaultRequestHeaders.TryAddWithoutValidation("Accept-Encoding", "gzip, deflate, sdch");

@@ -1,5 +1,4 @@
 using Shared;
-using MivaLin.Phone.Server.DataModels.Entities;
 using Shared.MivaLin.Model;
 
 namespace Shared

@@ -95,7 +95,7 @@ namespace Shared
             // the wrong-password text.
             if (user != null)
             {
-                ShowViewModel<GarnonoSettingsViewModel>();
+                ShowViewModel<SettingsViewModel>();
             }
             else {
                 Mvx.Resolve<ISmartPopup>().PromptDisplayer(SettingsPromptResult, LanguageUtils.LocalizedString("wrongPassword"));

@@ -122,7 +122,7 @@ namespace Shared
                                 tcs.TrySetResult(x);
                                 if (x)
                                 {
-                                    ShowViewModel<GarnonoMarketViewModel>();
+                                    ShowViewModel<MarketViewModel>();
                                 }
                                 else
                                 {

@@ -1,5 +1,4 @@
 using System;
-using Android.Util;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.ViewModels;
 using System.Net.Http;
@@ -8,10 +7,6 @@ using Cirrious.MvvmCross.Plugins.Messenger;
 using Newtonsoft.Json.Linq;
 using System.Json;
 using System.Resources;
-using Android.Content.Res;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
-using Cirrious.MvvmCross.Localization;
-using Android.Content.PM;
 
 namespace Shared
 {

@@ -1,13 +1,6 @@
 using System.Collections.Generic;
 
-using MivaLin.Phone.Server.DataModels.Dto.Server;
-using MivaLin.Phone.Server.DataModels;
-using TelleZo;
 using Newtonsoft.Json;
-using MivaLin.Phone.Server.DataModels.Entities;
-using MivaLin.Phone.Server.DataModels.Dto.Server.AppUser;
-using MivaLin.Phone.Server.DataModels.Dto;
-using MivaLin.Phone.Server.DataModels.Dto.Server.Order;
 using System;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Converters;

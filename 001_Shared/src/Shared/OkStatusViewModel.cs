@@ -4,7 +4,6 @@ using System.Net.Http;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.ViewModels;
 using Cirrious.MvvmCross.Views;
-using ZXing.QrCode.Internal;
 
 namespace Shared{
 	public class OkStatusViewModel:MenuViewModel{

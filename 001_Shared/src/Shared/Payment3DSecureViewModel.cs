@@ -126,7 +126,7 @@ namespace Shared{
 					mobilePaymentArgs.AdditionalParameters.Add("DATEVAL", registerResult["DATEVAL"]);
 
 					PaymentData paymentData = new PaymentData (registerResult["PORTEUR"], registerResult["DATEVAL"], registerResult["PANMASQUE"], AppManager.instance.appUser.id, registerResult["REFABONNE"]);
-					await GeneralAsyncLoad(Configuration.saveUserPaymentTokenFullUrl(), paymentData);
+					await GeneralAsyncLoad(Configuration.saveUserPaymentTokenFullUrl(), paymentData, null);
 
 					registerSubscriberSuccess = true;
 
@@ -172,7 +172,7 @@ namespace Shared{
 				var paymentData = new Shared.MivaLin.Model.Payment(order.id, responseValues["NUMTRANS"],
 					responseValues["PORTEUR"], order.totalPrice);
 
-				await GeneralAsyncLoad(Configuration.getPayOrderFullUrl(), paymentData);
+				await GeneralAsyncLoad(Configuration.getPayOrderFullUrl(), paymentData, null);
 
 				//send payment approvment
 				viewDispatcher.ShowViewModel (MvxViewModelRequest<OkStatusViewModel>.GetDefaultRequest ());

@@ -4,7 +4,6 @@ using Acr.UserDialogs;
 #if WINDOWS_PHONE
 using Cirrious.CrossCore.WindowsPhone.Views;
 #else
-using Cirrious.CrossCore.Droid.Views;
 #endif
 using Splat;
 

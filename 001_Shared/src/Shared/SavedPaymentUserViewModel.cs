@@ -71,7 +71,7 @@ namespace Shared{
 				var paymentData = new Shared.MivaLin.Model.Payment(order.id, responseValues["NUMTRANS"],
 					responseValues["PORTEUR"], order.totalPrice);
 
-				await GeneralAsyncLoad(Configuration.getPayOrderFullUrl(), paymentData);
+				await GeneralAsyncLoad(Configuration.getPayOrderFullUrl(), paymentData, null);
 
 				ShowViewModel<OkStatusViewModel>();
 			} else {

@@ -25,7 +25,7 @@ namespace Shared
         private static HttpClient client = new HttpClient(new HttpClientHandler
         {
             AutomaticDecompression = System.Net.DecompressionMethods.GZip | System.Net.DecompressionMethods.Deflate
-        });
+        }) { Timeout = TimeSpan.FromSeconds(50) };
         private List<string> parametersNotForHMAC = new List<string>();
         private string verifoneRedirectUrl = LanguageUtils.LocalizedString("verifoneRedirectUrl");
 
@@ -174,8 +174,6 @@ namespace Shared
 
         private string sendRequest(List<KeyValuePair<string, string>> parameters, string url)
         {
-            client.Timeout = TimeSpan.FromSeconds(50);
-
             string response = null;
             using (var requestContent = new FormUrlEncodedContent(parameters))
             {

@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public interface IErrorReporter
+    {
+        void ReportError(string error);
+    }
+}

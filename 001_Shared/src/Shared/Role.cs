@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public class Role
+    {
+        public string Name { get; set; }
+    }
+}
