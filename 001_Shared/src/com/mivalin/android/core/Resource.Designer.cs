@@ -2294,6 +2294,47 @@ namespace com.mivalin.android.core {
         }
         
         public class String {
+            // aapt resource value: 0x7f0600e6
+            public static int barcode = 2131099878;
+            
+            // aapt resource value: 0x7f0600e7
+            public static int blocked = 2131099879;
+            
+            // aapt resource value: 0x7f0600e8
+            public static int connectionProblem = 2131099880;
+            
+            // aapt resource value: 0x7f0600e9
+            public static int currentWeight = 2131099881;
+            
+            // aapt resource value: 0x7f0600ea
+            public static int enterWeight = 2131099882;
+            
+            // aapt resource value: 0x7f0600eb
+            public static int illeagelWeight = 2131099883;
+            
+            // aapt resource value: 0x7f0600ec
+            public static int localLanguageCode = 2131099884;
+            
+            // aapt resource value: 0x7f0600ed
+            public static int newWeight = 2131099885;
+            
+            // aapt resource value: 0x7f0600ee
+            public static int noSamples = 2131099886;
+            
+            // aapt resource value: 0x7f0600ef
+            public static int notValidCart = 2131099887;
+            
+            // aapt resource value: 0x7f0600f0
+            public static int pleaseScanItem = 2131099888;
+            
+            // aapt resource value: 0x7f0600f1
+            public static int price = 2131099889;
+            
+            // aapt resource value: 0x7f0600f2
+            public static int samples = 2131099890;
+            
+            // aapt resource value: 0x7f0600f3
+            public static int weighOrEnter = 2131099891;
             
             // aapt resource value: 0x7f06006f
             public static int ItemWeightMissing = 2131099759;
