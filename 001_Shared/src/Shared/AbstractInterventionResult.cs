@@ -9,6 +9,7 @@ namespace Shared
     [Serializable]
     public class AbstractInterventionResult
     {
+        public long id { get; set; }
         public long orderId { get; set; }
         public string message { get; set; }
         public List<Item> taggedItems { get; set; }

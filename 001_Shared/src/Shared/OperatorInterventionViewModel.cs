@@ -30,7 +30,7 @@ namespace Shared
 
         public async void ApproveInterventionResult(AbstractInterventionResult interventionResult)
         {
-            if (await GeneralAsyncLoad(Configuration.getApproveInterventionFullURL(interventionResult.orderId), null))
+            if (await GeneralAsyncLoad(Configuration.getApproveInterventionFullURL(interventionResult.id), null))
             {
                 interventionResult.approved = true;
                 Interventions = Interventions.Where(i => i.result != interventionResult).ToList();
