@@ -5,12 +5,9 @@ using Android.Content;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.IoC;
 using Cirrious.MvvmCross.Binding.Droid.Views;
-using Cirrious.MvvmCross.Plugins.Json;
 using com.mivalin.android.core;
 using com.mivalin.android.telbevel;
 using Cirrious.MvvmCross.ViewModels;
-using Cirrious.MvvmCross.Plugins.Sqlite;
-using Cirrious.MvvmCross.Localization;
 using Shared;
 
 namespace com.mivalin.android.telbevel

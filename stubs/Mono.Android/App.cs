@@ -84,6 +84,7 @@ namespace Android.App
 		public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 		public void RunOnUiThread(Action action) => Phone.RunOnUiThread(action);
 		public virtual void Finish() { finishing = true; Phone.Post(() => Phone.Remove(new[] { this })); }
+		public virtual void Recreate() { var again = new Intent(Intent); Finish(); StartActivity(again); }
 		public void FinishAffinity()
 		{
 			var below = Phone.Activities.TakeWhile(a => a != this).Concat(new[] { this }).ToArray();
@@ -345,6 +346,9 @@ namespace Android.App
 			return !(ctx is Activity act) || act == Top;
 		}
 		public static IList<object> Windows { get { lock (gate) return windows.Where(IsShowing).ToList(); } }
+		/// <summary>True while a dialog or popup with a button waits for the user.</summary>
+		public static bool AwaitsAnswer => Windows.Any(w => HasButton(RootOf(w)));
+		static bool HasButton(View v) => v is Android.Widget.Button || (v is ViewGroup g && Enumerable.Range(0, g.ChildCount).Any(i => HasButton(g.GetChildAt(i))));
 		internal static void AddWindow(object w) { lock (gate) { windows.Remove(w); windows.Add(w); } }
 		internal static void RemoveWindow(object w) { lock (gate) windows.Remove(w); }
 		public static View RootOf(object window) => (window as Dialog)?.Window.DecorView ?? (window as PopupWindow)?.Root;

@@ -34,6 +34,7 @@ namespace Android.Content
 		public virtual AssetManager Assets => AssetManager.Instance;
 		public virtual Context ApplicationContext => Application.Context;
 		public virtual string PackageName => Phone.PackageName;
+		public virtual Android.Content.PM.PackageManager PackageManager => Android.Content.PM.PackageManager.Instance;
 		public Looper MainLooper => Looper.MainLooper;
 		public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPreferences.Open(name);
 		public virtual void StartActivity(Intent intent) => Phone.StartActivity(this, intent);
@@ -168,6 +169,29 @@ namespace Android.Content.PM
 {
 	public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, User = 2, Behind = 3, Sensor = 4, Nosensor = 5, SensorLandscape = 6, SensorPortrait = 7 }
 	[Flags] public enum ConfigChanges { Mcc = 1, Mnc = 2, Locale = 4, Touchscreen = 8, Keyboard = 16, KeyboardHidden = 32, Navigation = 64, Orientation = 128, ScreenLayout = 256, UiMode = 512, ScreenSize = 1024, LayoutDirection = 8192 }
+	[Flags] public enum PackageInfoFlags { None = 0 }
+	public class PackageInfo : Java.Lang.Object { public string PackageName, VersionName; public int VersionCode; }
+	/// <summary>Reads the installed app's version from the AndroidManifest.xml embedded in a loaded assembly.</summary>
+	public class PackageManager : Java.Lang.Object
+	{
+		internal static readonly PackageManager Instance = new PackageManager();
+		public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
+		{
+			foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				if (a.IsDynamic) continue;
+				var name = a.GetManifestResourceNames().FirstOrDefault(n => n.EndsWith("AndroidManifest.xml"));
+				if (name == null) continue;
+				System.Xml.Linq.XNamespace android = "http://schemas.android.com/apk/res/android";
+				var root = System.Xml.Linq.XDocument.Load(a.GetManifestResourceStream(name)).Root;
+				int code;
+				int.TryParse((string)root.Attribute(android + "versionCode"), out code);
+				return new PackageInfo { PackageName = (string)root.Attribute("package"), VersionName = (string)root.Attribute(android + "versionName"), VersionCode = code };
+			}
+			throw new NameNotFoundException(packageName);
+		}
+		public class NameNotFoundException : Java.Lang.Exception { public NameNotFoundException(string name) : base(name) { } }
+	}
 }
 
 namespace Android.Content.Res

@@ -78,20 +78,21 @@ namespace Android.OS
 
 		/// <summary>
 		/// Waits until nothing is due in the queue, the UI thread is not running a message and no async void method
-		/// started on it is still running, for a quiet spell of 30 ms; false when the timeout passes first.
+		/// started on it is still running, unless a dialog waits for the user's answer, for a quiet spell of 30 ms;
+		/// false when the timeout passes first.
 		/// </summary>
 		public bool WaitIdle(int timeoutMs)
 		{
 			long end = Now + timeoutMs;
-			lock (gate)
+			while (true)
 			{
-				while (true)
+				bool answering = Android.App.Phone.AwaitsAnswer;
+				lock (gate)
 				{
-					bool idle = !busy && operations <= 0 && (queue.Count == 0 || queue[0].Due > Now);
-					if (idle)
+					if (!busy && (operations <= 0 || answering) && (queue.Count == 0 || queue[0].Due > Now))
 					{
 						Monitor.Wait(gate, 30);
-						if (!busy && operations <= 0 && (queue.Count == 0 || queue[0].Due > Now)) return true;
+						if (!busy && (operations <= 0 || answering) && (queue.Count == 0 || queue[0].Due > Now)) return true;
 						continue;
 					}
 					long left = end - Now;

@@ -3,7 +3,6 @@ using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Droid.Platform;
 using Cirrious.MvvmCross.Platform;
 using Shared;
-using Resources = Shared.Resources;
 using Cirrious.MvvmCross.Droid;
 using Android.Content;
 

@@ -50,10 +50,6 @@ namespace com.mivalin.android.core
             // #fff0f0f0 is an opaque light grey in ARGB.
             Background = null;
             SetBackgroundColor(Android.Graphics.Color.ParseColor("#fff0f0f0"));
-            ItemClick += delegate (object obj, AdapterView.ItemClickEventArgs e)
-            {
-                int itemNum = e.Position;
-            };
         }
 
         protected override void ExecuteCommandOnItem(

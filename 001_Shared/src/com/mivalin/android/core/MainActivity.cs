@@ -16,7 +16,7 @@ using Cirrious.MvvmCross.ViewModels;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Exceptions;
 using Android.Runtime;
-using com.mivalin.android.core.Shared;
+using Shared;
 using Cirrious.MvvmCross.Droid.Views;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,9 +37,8 @@ using Cirrious.MvvmCross.Binding.Droid.Binders;
 using Cirrious.MvvmCross.Binding.Droid.Views;
 using Cirrious.MvvmCross.Droid.Views;
 using Cirrious.MvvmCross.ViewModels;
-using LibAndroid.Settings;
 using Android.Graphics;
-using com.mivalin.android.core.Shared.MivaLin.Model;
+using Shared.MivaLin.Model;
 
 namespace com.mivalin.android.core
 {

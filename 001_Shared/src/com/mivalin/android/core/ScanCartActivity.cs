@@ -17,9 +17,8 @@ using Scandit;
 using Cirrious.MvvmCross.ViewModels;
 using Cirrious.MvvmCross.Views;
 using Cirrious.MvvmCross.Droid.Views;
-using com.mivalin.android.core.Shared;
+using Shared;
 using Cirrious.CrossCore;
-using LibAndroid.Settings;
 using System.Collections.Generic;
 
 namespace com.mivalin.android.core

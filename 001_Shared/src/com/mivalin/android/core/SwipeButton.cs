@@ -1,3 +1,4 @@
+using Cirrious.CrossCore;
 using Android.Annotation;
 using Android.Content;
 using Android.Runtime;

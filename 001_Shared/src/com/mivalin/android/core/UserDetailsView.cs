@@ -239,7 +239,9 @@ namespace com.mivalin.android.core {
                 return;
 
             // Only the "BuyerId" entry is forwarded; other additional fields are ignored here.
-            request.BuyerSocialID = additionalFields.GetValueOrDefault<string, string>("BuyerId");
+            string buyerId;
+            additionalFields.TryGetValue("BuyerId", out buyerId);
+            request.BuyerSocialID = buyerId;
         }
 
 
