@@ -127,7 +127,7 @@ namespace Shared
             JsonValue jsonResult = JsonValue.Parse(responseStr);
             // The server reply is the whole updated order, so it replaces the active order rather
             // than being merged.
-            AppManager.instance.appUser.activeOrder = SmartOrder.toObj("" + jsonResult);
+            AppManager.instance.appUser.activeOrder = SmartOrder.toObj(jsonResult.ToString());
             ShowViewModel<MainViewModel>();
         }
 
