@@ -15,11 +15,7 @@ namespace Tests
 
         public StatusServer()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Url = "http://127.0.0.1:" + port;
+            Url = "http://127.0.0.1:" + BackendServer.FreePort();
             _listener.Prefixes.Add(Url + "/");
             _listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();

@@ -113,6 +113,18 @@ namespace Cirrious.MvvmCross.Binding
                 Update();
         }
 
+        /// <summary>The most derived public property of that name, so a property hidden with 'new' is not ambiguous.</summary>
+        static PropertyInfo FindProperty(Type type, string name)
+        {
+            for (var t = type; t != null; t = t.BaseType)
+            {
+                var property = t.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (property != null)
+                    return property;
+            }
+            return null;
+        }
+
         static bool TryEvaluate(object root, string path, out object value)
         {
             value = root;
@@ -120,7 +132,7 @@ namespace Cirrious.MvvmCross.Binding
                 return root != null;
             foreach (var name in path.Split('.'))
             {
-                var property = value == null ? null : value.GetType().GetProperty(name);
+                var property = value == null ? null : FindProperty(value.GetType(), name);
                 if (property == null)
                     return false;
                 value = property.GetValue(value);
@@ -175,7 +187,7 @@ namespace Cirrious.MvvmCross.Binding
                     if (view != null) { view.Visibility = value is ViewStates ? (ViewStates)value : (value is bool && (bool)value ? ViewStates.Visible : ViewStates.Gone); return; }
                     break;
             }
-            var property = _target.GetType().GetProperty(_description.TargetName);
+            var property = FindProperty(_target.GetType(), _description.TargetName);
             if (property != null && property.CanWrite)
                 property.SetValue(_target, value == null || property.PropertyType.IsInstanceOfType(value) ? value : System.Convert.ChangeType(value, property.PropertyType, CultureInfo.CurrentCulture));
         }
@@ -190,7 +202,7 @@ namespace Cirrious.MvvmCross.Binding
             var names = path.Split('.');
             if (names.Length > 1 && !TryEvaluate(_dataContext, string.Join(".", names.Take(names.Length - 1)), out owner))
                 return;
-            var property = owner == null ? null : owner.GetType().GetProperty(names.Last());
+            var property = owner == null ? null : FindProperty(owner.GetType(), names.Last());
             if (property == null || !property.CanWrite)
                 return;
             try { property.SetValue(owner, property.PropertyType == typeof(string) ? text : System.Convert.ChangeType(text, property.PropertyType, CultureInfo.CurrentCulture)); }
