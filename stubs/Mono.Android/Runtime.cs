@@ -55,7 +55,7 @@ namespace Android.Runtime
 		internal sealed class JObject
 		{
 			public IntPtr Handle; public string Class; public object Value; public object Peer;
-			public readonly Dictionary<string, object> Fields = new Dictionary<string, object>();
+			public readonly Dictionary<string, object> Fields = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase); // a bean property set as "Cvv" and read as "CVV" is one field
 			public readonly List<string> Calls = new List<string>();
 		}
 		static readonly object gate = new object();
