@@ -533,11 +533,17 @@ namespace Shared
 
         /// <summary>
         /// Waits on a background thread until didClickedOnCheckout turns false before opening
-        /// checkout; only the offline error path shown here sets it false.
+        /// checkout: at once when the server took every offline scan, else once the offline
+        /// error list is closed.
         /// </summary>
         protected void CheckoutProcessOrderResponse(HttpResponseMessage stream, bool silent)
         {
             ProcessOrderResponse(stream, silent);
+            var offOrder = (AppManager.instance.appUser.activeOrder as ExtendedSmartOrder).offlineItems;
+            if (offOrder == null || offOrder.Count == 0)
+            {
+                didClickedOnCheckout = false;
+            }
             Task.Run(() =>
             {
                 do
