@@ -321,7 +321,7 @@ class Store
             {
                 ["id"] = l.id, ["scannedBarcode"] = l.code, ["item"] = ItemJson(it), ["scanTime"] = l.time, ["clicked"] = l.id == o.last,
                 ["quantity"] = l.qty, ["price"] = R(price), ["unitPrice"] = unit, ["adminVerificationQuantity"] = 0, ["weight"] = l.kg, ["pos"] = lines.Count,
-                ["promotions"] = new JArray(new[] { p }.Where(x => x != null)),
+                ["promotions"] = p == null ? null : new JArray(p),
                 ["depositItems"] = new JArray(new[] { dep }.Where(x => x != null)), ["hasDeposit"] = dep != null,
                 ["tagged"] = interventions.Any(v => v.orderId == o.id && v.item == it && !v.approved), ["ageRestriction"] = B(it, "ageRestricted")
             };
