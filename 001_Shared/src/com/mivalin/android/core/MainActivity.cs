@@ -123,6 +123,8 @@ namespace com.mivalin.android.core
 
             scanAreaLayout.AddView(picker);
             _itemsListView = FindViewById<MvxListView>(Resource.Id.lvItemsList);
+            // A tap on a line asks to remove the whole line.
+            _itemsListView.ItemClick = new MvxCommand<ScannedItem>(ViewModel.deleteItemRow);
 
             mainDrawer = FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
 
