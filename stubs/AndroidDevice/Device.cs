@@ -191,8 +191,12 @@ namespace AndroidDevice
 			if (!(v is TextView tv)) { Print("W/Device: cannot type into " + v.GetType().Name); return; }
 			tv.RequestFocus();
 			var e = tv.EditableText;
-			if (tv.Text.Length > 0) e.Clear();
-			foreach (var c in text) e.Append(c.ToString());
+			if (tv.Text.Length > 0) Key(tv, e.Clear);
+			foreach (var c in text) Key(tv, () => e.Append(c.ToString()));
+		}
+		static void Key(TextView tv, Action edit)
+		{
+			tv.ResetErrorChangedFlag(); edit(); tv.HideErrorIfUnchanged();
 		}
 		void Answer(string cmd, string text)
 		{

@@ -169,8 +169,12 @@ namespace Android.Widget
 		public void Append(string value) => Change(text.Length, 0, value ?? "");
 		public IEditable EditableText => new Editable(this);
 		public string Hint { get; set; }
-		public string Error { get; set; }
+		string error; bool errorChanged;
+		public string Error { get => error; set { error = value; errorChanged = true; } }
 		public void SetError(string error, Drawable icon) => Error = error;
+		// The input method's pair around each typed edit (hidden in Android): typing hides an error that the edit itself did not set.
+		public void ResetErrorChangedFlag() => errorChanged = false;
+		public void HideErrorIfUnchanged() { if (!errorChanged) error = null; }
 		public int CurrentTextColor { get; private set; } = Color.Black.ToArgb();
 		public void SetTextColor(Color color) => CurrentTextColor = color.ToArgb();
 		public float TextSize { get; set; } = 14;
