@@ -10,7 +10,8 @@ namespace Tests
 {
     /// <summary>
     /// Starts the shopper app on the device, as ShopperAppTests does, and runs commands on it; for
-    /// the menu, staff and store-page tests. Settings live in the process, so each start clears them.
+    /// the menu, staff and store-page tests. Settings live in the process, so each start and stop
+    /// clears them (a staff sign-in would change the screens of later tests).
     /// </summary>
     static class MenuDevice
     {
@@ -29,6 +30,12 @@ namespace Tests
             return device.Run("screen");
         }
 
+        public static void Stop(Device device)
+        {
+            device.Stop();
+            AppManager.instance.settings = new Settings();
+        }
+
         public static string Run(Device device, params string[] commands)
         {
             return string.Concat(commands.Select(device.Run));
@@ -44,7 +51,7 @@ namespace Tests
         {
             Start(device, serverUrl, dataFolder);
             Run(device, "tap eulaApproveBtn", "scan " + trolley);
-            Run(device, items.SelectMany(i => new[] { "wait 3", "scan " + i }).Skip(1).ToArray());
+            Run(device, items.Select(i => "scan " + i).ToArray());
             return device.Run("screen");
         }
     }
@@ -79,7 +86,7 @@ namespace Tests
                 }
                 finally
                 {
-                    device.Stop();
+                    MenuDevice.Stop(device);
                 }
                 Assert.Contains("activity: (none)", exited);
 
@@ -108,7 +115,7 @@ namespace Tests
                 }
                 finally
                 {
-                    device.Stop();
+                    MenuDevice.Stop(device);
                 }
             }
         }
@@ -128,7 +135,7 @@ namespace Tests
                 }
                 finally
                 {
-                    device.Stop();
+                    MenuDevice.Stop(device);
                 }
             }
         }
@@ -147,7 +154,7 @@ namespace Tests
                 }
                 finally
                 {
-                    device.Stop();
+                    MenuDevice.Stop(device);
                 }
                 try
                 {
@@ -155,7 +162,7 @@ namespace Tests
                 }
                 finally
                 {
-                    device.Stop();
+                    MenuDevice.Stop(device);
                 }
                 try
                 {
@@ -165,7 +172,7 @@ namespace Tests
                 }
                 finally
                 {
-                    device.Stop();
+                    MenuDevice.Stop(device);
                 }
             }
         }

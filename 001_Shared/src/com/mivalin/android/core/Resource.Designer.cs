@@ -1542,6 +1542,9 @@ namespace com.mivalin.android.core {
             // aapt resource value: 0x7f0a007d
             public static int loadingQrIv = 2131361917;
 
+            // aapt resource value: 0x7f0a0166
+            public static int localServerBtn = 2131362150;
+
             // aapt resource value: 0x7f0a00b6
             public static int logoLayout = 2131361974;
 
@@ -1656,6 +1659,9 @@ namespace com.mivalin.android.core {
             // aapt resource value: 0x7f0a00ea
             public static int posPaymentRoot = 2131362026;
             
+            // aapt resource value: 0x7f0a0167
+            public static int productionServerBtn = 2131362151;
+
             // aapt resource value: 0x7f0a0098
             public static int progressBar = 2131361944;
             
@@ -1839,6 +1845,9 @@ namespace com.mivalin.android.core {
             // aapt resource value: 0x7f0a00e9
             public static int tempWeightTextViewThreshold1 = 2131362025;
             
+            // aapt resource value: 0x7f0a0168
+            public static int testServerBtn = 2131362152;
+
             // aapt resource value: 0x7f0a001b
             public static int textView1 = 2131361819;
             
