@@ -24,13 +24,13 @@ namespace Tests
             return port;
         }
 
-        public BackendServer(int port = 0)
+        public BackendServer(int port = 0, string data = "stubs/Server/data.json")
         {
             var root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(BackendServer).Assembly.Location), "../../../.."));
             if (port == 0)
                 port = FreePort();
             Url = "http://127.0.0.1:" + port;
-            _process = Process.Start(new ProcessStartInfo("mono", "stubs/Server/bin/Debug/net48/Server.exe --port " + port + " --data stubs/Server/data.json")
+            _process = Process.Start(new ProcessStartInfo("mono", "stubs/Server/bin/Debug/net48/Server.exe --port " + port + " --data " + data)
             {
                 WorkingDirectory = root,
                 UseShellExecute = false,
