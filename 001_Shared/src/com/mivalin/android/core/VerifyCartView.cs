@@ -50,6 +50,7 @@ namespace com.mivalin.android.core {
 
 			// Cancels every pending cart check so its result cannot navigate after the shopper has
 			// gone back.
+			ViewModel.canceled = true;
 			ViewModel.cancelSrcs.ForEach (cancelToken);
 
 			IMvxViewDispatcher dispatcher = Mvx.Resolve<IMvxViewDispatcher>();
