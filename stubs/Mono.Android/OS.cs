@@ -53,7 +53,7 @@ namespace Android.OS
 					}
 				}
 				try { m.Run(); }
-				catch (Exception e) { Android.App.Phone.ReportError(e); }
+				catch (Exception e) when (!(e is ThreadAbortException)) { Android.App.Phone.ReportError(e); }
 				finally { lock (gate) { busy = false; Monitor.PulseAll(gate); } }
 			}
 		}
