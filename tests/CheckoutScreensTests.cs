@@ -24,11 +24,8 @@ namespace Tests
 
         static Device StartApp(BackendServer server)
         {
-            AppManager.instance.settings.serverIP = server.Url;
-            var device = new Device { IdleTimeoutMs = 15000 };
-            var folder = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            device.Start(typeof(com.mivalin.android.telbevel.Setup).Assembly.Location, folder);
+            var device = new Device();
+            ShopperDevice.Start(device, server.Url, ShopperDevice.NewDataFolder());
             device.Run("tap eulaApproveBtn");
             return device;
         }

@@ -15,11 +15,8 @@ namespace Tests
         /// <summary>From the launcher to the cart screen of a new shopper with the given trolley.</summary>
         static Device StartOnCart(BackendServer server, string trolley)
         {
-            var data = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(data);
-            AppManager.instance.settings.serverIP = server.Url;
-            var device = new Device { IdleTimeoutMs = 15000 };
-            device.Start(typeof(com.mivalin.android.telbevel.Setup).Assembly.Location, data);
+            var device = new Device();
+            ShopperDevice.Start(device, server.Url, ShopperDevice.NewDataFolder());
             device.Run("tap eulaApproveBtn");
             device.Run("scan " + trolley);
             return device;

@@ -17,9 +17,8 @@ namespace Tests
 
         static Device Start(BackendServer server, string data)
         {
-            AppManager.instance.settings.serverIP = server.Url;
-            var device = new Device { IdleTimeoutMs = 15000 };
-            device.Start(typeof(com.mivalin.android.telbevel.Setup).Assembly.Location, data);
+            var device = new Device();
+            ShopperDevice.Start(device, server.Url, data);
             return device;
         }
 
@@ -51,19 +50,12 @@ namespace Tests
             return screen;
         }
 
-        static string NewDataFolder()
-        {
-            var folder = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
         [Fact]
         public void PaysByCardThroughThe3DSecurePageAndSharesTheInvoice()
         {
             using (var server = new BackendServer())
             {
-                var data = NewDataFolder();
+                var data = ShopperDevice.NewDataFolder();
                 var device = Start(server, data);
                 device.Run("tap eulaApproveBtn");
                 var details = ShopAndCheckOut(device);
@@ -86,7 +78,7 @@ namespace Tests
         {
             using (var server = new BackendServer())
             {
-                var data = NewDataFolder();
+                var data = ShopperDevice.NewDataFolder();
                 var device = Start(server, data);
                 device.Run("tap eulaApproveBtn");
                 ShopAndCheckOut(device);
@@ -111,7 +103,7 @@ namespace Tests
         {
             using (var server = new BackendServer())
             {
-                var device = Start(server, NewDataFolder());
+                var device = Start(server, ShopperDevice.NewDataFolder());
                 device.Run("tap eulaApproveBtn");
                 ShopAndCheckOut(device);
                 var steps = new StringBuilder();
@@ -152,7 +144,7 @@ namespace Tests
         {
             using (var server = new BackendServer())
             {
-                var data = NewDataFolder();
+                var data = ShopperDevice.NewDataFolder();
                 var device = Start(server, data);
                 device.Run("tap eulaApproveBtn");
                 ShopAndCheckOut(device);

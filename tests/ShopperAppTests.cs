@@ -12,42 +12,22 @@ namespace Tests
     /// </summary>
     public class ShopperAppTests
     {
-        static string NewDataFolder()
-        {
-            var folder = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
-        static string StartApp(Device device, string serverUrl, string dataFolder)
-        {
-            AppManager.instance.settings.serverIP = serverUrl;
-            device.IdleTimeoutMs = 15000;
-            device.Start(typeof(com.mivalin.android.telbevel.Setup).Assembly.Location, dataFolder);
-            return device.Run("screen");
-        }
-
-        static string OrderNumber(string screen)
-        {
-            return Regex.Match(screen, "orderIdTv TextView \"(\\d+)\"").Groups[1].Value;
-        }
-
         [Fact]
         public void StartSignsInTheSameShopperAndShowsTheOrderWithAnEmptyCart()
         {
             using (var server = new BackendServer())
             {
-                var data = NewDataFolder();
+                var data = ShopperDevice.NewDataFolder();
                 var device = new Device();
-                var first = StartApp(device, server.Url, data);
+                var first = ShopperDevice.Start(device, server.Url, data);
                 device.Stop();
                 Assert.Contains("activity: com.mivalin.android.core.ScanCartActivity", first);
                 Assert.Contains("tvItemsCount TextView \"0\"", first);
-                Assert.NotEqual("", OrderNumber(first));
+                Assert.NotEqual("", ShopperDevice.OrderNumber(first));
 
-                var second = StartApp(device, server.Url, data);
+                var second = ShopperDevice.Start(device, server.Url, data);
                 device.Stop();
-                Assert.Equal(OrderNumber(first), OrderNumber(second));
+                Assert.Equal(ShopperDevice.OrderNumber(first), ShopperDevice.OrderNumber(second));
             }
         }
 
@@ -56,7 +36,7 @@ namespace Tests
         {
             int port = BackendServer.FreePort();
             var device = new Device();
-            var screen = StartApp(device, "http://127.0.0.1:" + port, NewDataFolder());
+            var screen = ShopperDevice.Start(device, "http://127.0.0.1:" + port, ShopperDevice.NewDataFolder());
             Assert.Contains("activity: com.mivalin.android.core.SplashScreenView", screen);
             Assert.Contains("button1 Button \"Try again\"", screen);
             using (new BackendServer(port))
@@ -66,7 +46,7 @@ namespace Tests
                 device.Stop();
             }
             Assert.Contains("activity: com.mivalin.android.core.ScanCartActivity", screen);
-            Assert.NotEqual("", OrderNumber(screen));
+            Assert.NotEqual("", ShopperDevice.OrderNumber(screen));
         }
     }
 }

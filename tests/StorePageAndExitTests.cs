@@ -30,17 +30,17 @@ namespace Tests
                 var device = new Device();
                 try
                 {
-                    var start = MenuDevice.Start(device, server.Url, MenuDevice.NewDataFolder());
+                    var start = ShopperDevice.Start(device, server.Url, ShopperDevice.NewDataFolder());
                     Assert.Contains("activity: com.mivalin.android.core.SplashScreenView", start);
                     Assert.Contains("message TextView \"A new version of the app is available. Update now?\"", start);
-                    var store = MenuDevice.Run(device, "ok", "screen");
+                    var store = ShopperDevice.Run(device, "ok", "screen");
                     Assert.Contains("activity: com.mivalin.android.core.MarketView", store);
                     Assert.Matches("webView WebView url=http\\S*/store", store);
-                    Assert.Contains("activity: (none)", MenuDevice.Run(device, "back", "screen"));
+                    Assert.Contains("activity: (none)", ShopperDevice.Run(device, "back", "screen"));
                 }
                 finally
                 {
-                    MenuDevice.Stop(device);
+                    ShopperDevice.Stop(device);
                     File.Delete(copy);
                 }
             }
@@ -55,14 +55,14 @@ namespace Tests
                 var device = new Device();
                 try
                 {
-                    MenuDevice.Start(device, server.Url, MenuDevice.NewDataFolder());
-                    var stay = MenuDevice.Run(device, "cancel", "screen");
+                    ShopperDevice.Start(device, server.Url, ShopperDevice.NewDataFolder());
+                    var stay = ShopperDevice.Run(device, "cancel", "screen");
                     Assert.Contains("activity: com.mivalin.android.core.SplashScreenView", stay);
                     Assert.DoesNotContain("dialog:", stay);
                 }
                 finally
                 {
-                    MenuDevice.Stop(device);
+                    ShopperDevice.Stop(device);
                     File.Delete(copy);
                 }
             }
@@ -76,16 +76,16 @@ namespace Tests
                 var device = new Device();
                 try
                 {
-                    MenuDevice.Start(device, server.Url, MenuDevice.NewDataFolder());
-                    var first = MenuDevice.Run(device, "tap eulaApproveBtn", "back", "screen");
+                    ShopperDevice.Start(device, server.Url, ShopperDevice.NewDataFolder());
+                    var first = ShopperDevice.Run(device, "tap eulaApproveBtn", "back", "screen");
                     Assert.Contains("activity: com.mivalin.android.core.ScanCartActivity", first);
                     Assert.Contains("toast: \"Press back again to exit\"", first);
-                    Assert.Contains("activity: com.mivalin.android.core.ScanCartActivity", MenuDevice.Run(device, "wait 2", "back", "screen"));
-                    Assert.Contains("activity: (none)", MenuDevice.Run(device, "back", "screen"));
+                    Assert.Contains("activity: com.mivalin.android.core.ScanCartActivity", ShopperDevice.Run(device, "wait 2", "back", "screen"));
+                    Assert.Contains("activity: (none)", ShopperDevice.Run(device, "back", "screen"));
                 }
                 finally
                 {
-                    MenuDevice.Stop(device);
+                    ShopperDevice.Stop(device);
                 }
             }
         }
