@@ -36,7 +36,7 @@ namespace Tests
             device.Run("scan 7430000000001743");
             foreach (var item in items)
                 device.Run("scan " + item);
-            return Regex.Match(device.Run("screen"), "orderIdTv TextView \"(\\d+)\"").Groups[1].Value;
+            return ShopperDevice.OrderNumber(device.Run("screen"));
         }
 
         static string CheckOut(Device device, string box = Box)
