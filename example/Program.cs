@@ -1,4 +1,5 @@
-// An example that plays the missing sampler and scale apps' part: their setup, navigation and main thread, and their screens as lines of text.
+// An example that plays the missing sampler and scale apps' part: their setup, navigation and main thread, and their screens as lines of text;
+// and a caller of the two binding libraries.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -12,14 +13,17 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Acr.UserDialogs;
 using Android.App;
+using Android.Runtime;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Core;
 using Cirrious.CrossCore.IoC;
 using Cirrious.MvvmCross.Platform;
 using Cirrious.MvvmCross.ViewModels;
 using Cirrious.MvvmCross.Views;
+using Com.Raltania.Android.Model;
 using com.mivalin.android.core;
 using Newtonsoft.Json;
+using Org.Ralrorel.Moneytextview;
 using Shared;
 
 namespace Example
@@ -31,9 +35,11 @@ namespace Example
             string app = args.FirstOrDefault(), server = null;
             for (int i = 1; i + 1 < args.Length; i++)
                 if (args[i] == "--server") server = args[++i];
+            if (app == "bindings" && args.Length == 3)
+                return Bindings(args[1], args[2]);
             if (app != "sampler" && app != "scale")
             {
-                Console.Error.WriteLine("usage: mono Example.exe sampler|scale [--server URL]");
+                Console.Error.WriteLine("usage: mono Example.exe sampler|scale [--server URL] | bindings AMOUNT CURRENCY");
                 return 2;
             }
             // Each run is a fresh install: its preferences go to a new folder.
@@ -45,6 +51,19 @@ namespace Example
             setup.Views.Run(Console.In, Console.Out, () => Mvx.Resolve<IMvxAppStart>().Start());
             if (Directory.Exists(data))
                 Directory.Delete(data, true);
+            return 0;
+        }
+
+        /// <summary>As the payment screen's callers do: a sale request of the SDK's models and a money view with the amount, each read back.</summary>
+        static int Bindings(string amount, string currency)
+        {
+            var sale = new GenerateSaleRequest { SalePrice = new Java.Lang.Long(amount), SaleCurrency = currency };
+            var view = new MoneyTextView(Phone.Application);
+            view.SetAmount(float.Parse(amount, CultureInfo.InvariantCulture));
+            view.SetSymbol(currency);
+            Console.WriteLine("GenerateSaleRequest: SalePrice=" + sale.SalePrice.LongValue() + " SaleCurrency=" + sale.SaleCurrency);
+            Console.WriteLine("MoneyTextView: amount=" + Convert.ToString(JNIEnv.GetJavaField(view.Handle, "amount"), CultureInfo.InvariantCulture)
+                + " symbol=" + JNIEnv.GetJavaField(view.Handle, "symbol"));
             return 0;
         }
     }

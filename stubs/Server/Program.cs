@@ -155,6 +155,8 @@ static class Program
             case "/services/cart": return s.Trolley(r.Q("barcode"));
             case "/services/cart/add": return s.AddTrolley(r.Json as JObject);
             case "/services/box/getweight": return s.BoxWeight((string)r.Json);
+            // The app store's listing that MarketView opens (string storeUrl)
+            case "/store": return s.StorePage();
         }
         Match m = null;
         Func<string, bool> at = re => (m = Regex.Match(p, "^" + re + "$")).Success;

@@ -192,6 +192,9 @@ class Store
         return Json(j);
     }
 
+    // Stands in for the app store: the app's listing page, offering the version the server asks for.
+    public Reply StorePage() => Reply.Text("<html><body><h1>Scan and Go</h1><p>Version " + data["minAppVersion"] + "</p></body></html>", "text/html; charset=utf-8");
+
     // After a change of lines: a checked-out order opens again; age checks (interventions) follow the lines.
     void Changed(Order o)
     {
