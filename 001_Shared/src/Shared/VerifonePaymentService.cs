@@ -182,11 +182,13 @@ namespace Shared
 
                 try
                 {
-                    HttpResponseMessage httpResponse = client.PostAsync(url, requestContent).Result;
-                    if (httpResponse.IsSuccessStatusCode)
+                    using (HttpResponseMessage httpResponse = client.PostAsync(url, requestContent).Result)
                     {
-                        var content = httpResponse.Content;
-                        response = content.ReadAsStringAsync().Result;
+                        if (httpResponse.IsSuccessStatusCode)
+                        {
+                            var content = httpResponse.Content;
+                            response = content.ReadAsStringAsync().Result;
+                        }
                     }
                 }
                 catch (Exception)

@@ -153,6 +153,7 @@ namespace com.mivalin.android.core
                 if ((cur - lastPressTime).TotalMilliseconds <= doublePressInterval_ms)
                 {
                     FinishAffinity();
+                    return;
                 }
                 Toast.MakeText(this, LanguageUtils.LocalizedString("pressAgain"), Android.Widget.ToastLength.Short).Show();
                 lastPressTime = cur;

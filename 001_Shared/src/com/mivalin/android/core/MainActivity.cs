@@ -66,6 +66,7 @@ namespace com.mivalin.android.core
 
 
         private bool activeSpinner = false;
+        private PopupWindow offlinePopUp;
 
 
 
@@ -261,8 +262,8 @@ namespace com.mivalin.android.core
 
         /// <summary>
         /// After a 1.5 s delay and any loading in progress, this shows a full-screen popup listing
-        /// the items in offlineItems, if the active order is an ExtendedSmartOrder. It runs on both
-        /// scan and checkout.
+        /// the items in offlineItems, if the active order is an ExtendedSmartOrder and no such
+        /// popup is still open. It runs on both scan and checkout.
         /// </summary>
         public async void UpdateListWithOfflineItems()
         {
@@ -284,12 +285,16 @@ namespace com.mivalin.android.core
                     {
                         RunOnUiThread(() =>
                         {
+                            if (offlinePopUp != null && offlinePopUp.IsShowing)
+                            {
+                                return;
+                            }
                             LinearLayout linearLayout = FindViewById<LinearLayout>(Resource.Id.linearLayout2);
 
                             Android.Graphics.Point size = new Android.Graphics.Point();
                             this.WindowManager.DefaultDisplay.GetRealSize(size);
 
-                            PopupWindow popUp = new PopupWindow(this);
+                            PopupWindow popUp = offlinePopUp = new PopupWindow(this);
 
                             popUp.ContentView = LayoutInflater.Inflate(Resource.Layout.error_offline_list, null);
 
@@ -362,6 +367,7 @@ namespace com.mivalin.android.core
             if ((now - lastPressTime).TotalMilliseconds <= doublePressInterval_ms)
             {
                 FinishAffinity();
+                return;
             }
 
             Toast.MakeText(this, LanguageUtils.LocalizedString("pressAgain"), ToastLength.Short).Show();

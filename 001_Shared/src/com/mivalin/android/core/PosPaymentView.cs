@@ -238,11 +238,12 @@ namespace com.mivalin.android.core
                 DateTime cur = DateTime.Now;
                 if ((cur - lastPressTime).TotalMilliseconds <= doublePressInterval_ms)
                 {
-                    // The toast and timestamp below still run on the closing press. The first
-                    // press never closes because lastPressTime starts at DateTime.MinValue.
+                    // The closing press shows no toast. The first press never closes because
+                    // lastPressTime starts at DateTime.MinValue.
                     // Example: presses at 0 s and 1.2 s exit. A second press at 2 s only shows the
                     // toast again and restarts the window.
                     FinishAffinity();
+                    return;
                 }
                 Toast.MakeText(this, LanguageUtils.LocalizedString("pressAgain"), Android.Widget.ToastLength.Short).Show();
                 lastPressTime = cur;

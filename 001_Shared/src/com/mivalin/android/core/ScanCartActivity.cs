@@ -231,6 +231,7 @@ namespace com.mivalin.android.core
                 if ((now - lastPressTime).TotalMilliseconds <= doublePressInterval_ms)
                 {
                     FinishAffinity();
+                    return;
                 }
 
                 Toast.MakeText(this, LanguageUtils.LocalizedString("pressAgain"), ToastLength.Short).Show();

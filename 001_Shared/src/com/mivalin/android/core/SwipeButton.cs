@@ -19,7 +19,7 @@ namespace com.mivalin.android.core
     public class SwipeButton : RelativeLayout
     {
         public ImageView slidingButton;
-        public float initialX;
+        public float initialX = -1;
 
 
         public SwipeButton(Context context) : base(context)
@@ -122,9 +122,8 @@ namespace com.mivalin.android.core
 
         private void moveAction(MotionEvent e)
         {
-            // The first Move records the button's resting X; an X of exactly 0 is treated as "not
-            // yet recorded".
-            if (swipeButton.initialX == 0)
+            // The first Move records the button's resting X; -1 means "not yet recorded".
+            if (swipeButton.initialX == -1)
             {
                 swipeButton.initialX = swipeButton.slidingButton.GetX();
             }
