@@ -103,8 +103,9 @@ namespace Example
     }
 
     /// <summary>
-    /// Navigation and main thread. Every action is posted to one loop thread, also from it, so a view model's Start
-    /// ends before what it dispatches runs (ExtendedItemViewModel.Start relies on it). The splash views' part: the
+    /// Navigation and main thread: one loop thread, where an action asked for on it runs at once, as on the phone's
+    /// main thread, and one from another thread is posted to it; a navigation is always posted, as an activity's
+    /// start is, so a view model's Start ends before the next screen comes. The splash views' part: the
     /// sampler's is complete at once (nothing raises "IsSearching"); the scale's signs this device in.
     /// </summary>
     public class ConsoleViews : MvxSingleton<IMvxMainThreadDispatcher>, IMvxViewDispatcher
@@ -120,11 +121,14 @@ namespace Example
 
         public bool RequestMainThreadAction(Action action)
         {
-            loop.Post(state => action(), null);
+            if (SynchronizationContext.Current == loop)
+                action();
+            else
+                loop.Post(state => action(), null);
             return true;
         }
 
-        public bool ShowViewModel(MvxViewModelRequest request) => RequestMainThreadAction(() =>
+        public bool ShowViewModel(MvxViewModelRequest request) => Post(() =>
         {
             var viewModel = Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(request);
             Shown.Add(viewModel);
@@ -138,7 +142,13 @@ namespace Example
         public bool ChangePresentation(MvxPresentationHint hint)
         {
             var close = hint as MvxClosePresentationHint;
-            return close != null && RequestMainThreadAction(() => stack.Remove(close.ViewModelToClose));
+            return close != null && Post(() => stack.Remove(close.ViewModelToClose));
+        }
+
+        bool Post(Action action)
+        {
+            loop.Post(state => action(), null);
+            return true;
         }
 
         /// <summary>

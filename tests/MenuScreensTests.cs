@@ -64,6 +64,14 @@ namespace Tests
                     var english = ShopperDevice.Run(device, "tap eulaCloseBtn", "tap navBtnLayout", "tap languageLayout", "screen");
                     Assert.Contains("textViewLanguage TextView \"Language\"", english);
                     Assert.DoesNotContain("dialog:", english);
+
+                    ShopperDevice.Run(device, "tap navBtnLayout", "tap historyLayout");
+                    AppManager.instance.settings.serverIP = "http://127.0.0.1:" + BackendServer.FreePort();
+                    device.CommandTimeoutMs = 5000;
+                    var unshared = ShopperDevice.Run(device, "tap historicalTransactionsLv 0", "tap downloadTv", "screen");
+                    Assert.Contains("activity: com.mivalin.android.core.InvoiceView", unshared);
+                    Assert.DoesNotContain("invoice.pdf", unshared);
+                    Assert.DoesNotContain("still busy", unshared);
                 }
                 finally
                 {

@@ -57,7 +57,7 @@ namespace Tests
             {
                 var screens = new ExampleScreens(server.Url);
                 screens.Server("/stub/box/2110000000001211/adjustment", "15250");
-                var output = screens.Run(StartScale, "ChangeHebLangauge", "signIn {\"name\":\"Noa\"}", "GetItem 7290000000091", "GoMain",
+                var output = screens.Run(StartScale, "GoSettings", "1234", "ChangeHebLangauge", "signIn {\"name\":\"Noa\"}", "GetItem 7290000000091", "GoMain",
                     "ChangeEngLangauge", "GoSettings", "1234", "back", "GoScan", "GetItem 7290000000091", "GoWeight", "KeyPadClick 3", "KeyPadClick 5",
                     "Add", "AddManualWeight", "36", "DeleteLast", "GoScan", "GetCart 7430000000002743", "GoWeight", "GetWeight 2110000000001211", "GoWeight");
 
@@ -68,7 +68,27 @@ namespace Tests
                 Assert.Equal(new[] { 35.0 }, screens.Samples("7290000000091"));
                 Assert.Equal(15250, (double)screens.Server("/services/cart?barcode=7430000000002743")["weight"]);
                 Assert.Equal("Current weight - 15250", ((GarnonoBoxViewModel)screens.Views.Current).LastItemWeight);
+                Assert.DoesNotContain("error:", output);
             }
+        }
+
+        [Fact]
+        public void TheSamplerTakesANumberOrAScaleReadingAsAWeightAndItsCancelledPromptsChangeNothing()
+        {
+            using (var server = new BackendServer())
+            {
+                var screens = new ExampleScreens(server.Url);
+                var output = screens.Run(StartSampler, "Noa", "ManualBarcode", "cancel", "ManualBarcode", "7290000000084", "AddtoSample",
+                    "AddtoSample", "ok", "ManualSample", "abc", "ManualSample", "1000");
+
+                Assert.Equal(new[] { "ExtendedSplashScreenViewModel", "ExtendedMainViewModel", "ExtendedItemAppViewModel", "ExtendedItemViewModel" }, screens.Shown());
+                Assert.Equal(1, Count(output, TooLight));
+                Assert.DoesNotContain("error:", output);
+                Assert.Equal(new[] { 1000.0 }, screens.Samples("7290000000084"));
+            }
+            var url = "http://127.0.0.1:" + BackendServer.FreePort();
+            new ExampleScreens(url).Run(StartSampler, "Noa", "cancel");
+            Assert.Equal(url, AppManager.instance.settings.serverIP);
         }
 
         [Fact]

@@ -53,6 +53,10 @@ namespace Tests
                     var saved = ShopperDevice.Run(device, "type etServerIP " + server.Url, "tap submitBtn", "screen");
                     Assert.Contains("activity: com.mivalin.android.core.MainActivity", saved);
                     Assert.Equal(order, ShopperDevice.OrderNumber(saved));
+
+                    var returned = ShopperDevice.Run(device, "tap checkoutButton", "back", "back", "screen");
+                    Assert.Contains("activity: com.mivalin.android.core.GoToCheckoutView", returned);
+                    Assert.Contains("activity: com.mivalin.android.core.MainActivity", ShopperDevice.Run(device, "tap g2coBackBtnLayout", "screen"));
                 }
                 finally
                 {

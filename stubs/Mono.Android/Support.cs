@@ -51,6 +51,7 @@ namespace Android.Webkit
 		public void SetWebViewClient(WebViewClient c) => client = c;
 		public void LoadUrl(string url) => Navigate(url, null, false);
 		public void LoadData(string data, string mimeType, string encoding) => Show("data:" + (mimeType ?? "text/html") + "," , data, null);
+		public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => Show(baseUrl ?? "about:blank", data, baseUrl);
 
 		void Navigate(string url, FormUrlEncodedContent post, bool fromPage)
 		{

@@ -150,8 +150,8 @@ namespace Shared
         }
 
         /// <summary>
-        /// Each row is positional: id, item count, total price, validation reason, weight gap. The
-        /// casts throw if the JSON gives other types, e.g. a whole number for a price.
+        /// Each row is positional: id, item count, total price, validation reason, weight gap. A
+        /// price or gap may come as a whole number, so those two are converted, not cast.
         /// </summary>
         private void ConvertResults(List<Object[]> results)
         {
@@ -161,9 +161,9 @@ namespace Shared
                 {
                     id = (long) row[0],
                     totalItems = (long) row[1],
-                    totalPrice = (double) row[2],
+                    totalPrice = Convert.ToDouble(row[2]),
                     validationReason = (string) row[3],
-                    weightGap = (double) row[4]
+                    weightGap = Convert.ToDouble(row[4])
                 };
 
                 // Rows are added to the existing results, never cleared, so repeated loads

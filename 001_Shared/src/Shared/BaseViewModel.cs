@@ -76,13 +76,14 @@ namespace Shared
         }
 
         /// <summary>
-        /// Routes a request failure. A WebException offers a retry with the same arguments; a
-        /// cancel calls OperationCanceled; a message containing "504" or "request URI" goes back to
-        /// the splash screen; anything else is shown as an error.
+        /// Routes a request failure. A WebException, also one that HttpClient wraps, offers a
+        /// retry with the same arguments; a cancel calls OperationCanceled; a message containing
+        /// "504" or "request URI" goes back to the splash screen; anything else is shown as an
+        /// error.
         /// </summary>
         public virtual async void BaseReportError(Exception exception, String url, object obj, Action<HttpResponseMessage, bool> responseStreamHandler, bool silent = false)
         {
-            if (exception is WebException)
+            if (exception is WebException || exception.InnerException is WebException)
             {
 
                 var confirmed = await UserDialogs.Instance.ConfirmAsync(LanguageUtils.LocalizedString("checkConnection"),
@@ -175,9 +176,9 @@ namespace Shared
                 HttpResponseMessage httpResponseMessage = null;
                 try
                 {
-                    // TryAddWithoutValidation adds to the shared client's defaults again on every
-                    // call.
-                    client.DefaultRequestHeaders.TryAddWithoutValidation("Accept-Encoding", "gzip, deflate, sdch");
+                    // Added to the shared client's defaults by the first call only.
+                    if (!client.DefaultRequestHeaders.Contains("Accept-Encoding"))
+                        client.DefaultRequestHeaders.TryAddWithoutValidation("Accept-Encoding", "gzip, deflate, sdch");
 
                     if (obj != null)
                     {
@@ -202,15 +203,13 @@ namespace Shared
                     IsLoading = false;
                     if (dlg != null && dlg.IsShowing)
                         dlg.Hide();
-                    // TimeSpan.Milliseconds is only the milliseconds part, so 1.25 s logs as
-                    // 250ms.
-                    Mvx.Trace("FINISH - " + url + " TOTAL: " + new TimeSpan(DateTime.Now.Ticks - start.Ticks).Milliseconds + "ms");
+                    Mvx.Trace("FINISH - " + url + " TOTAL: " + new TimeSpan(DateTime.Now.Ticks - start.Ticks).TotalMilliseconds + "ms");
                     return true;
                 }
                 catch (Exception e)
                 {
                     dlg.Hide();
-                    Mvx.Trace("FINISH - " + url + " TOTAL: " + new TimeSpan(DateTime.Now.Ticks - start.Ticks).Milliseconds + "ms");
+                    Mvx.Trace("FINISH - " + url + " TOTAL: " + new TimeSpan(DateTime.Now.Ticks - start.Ticks).TotalMilliseconds + "ms");
                     IsLoadingByException = false;
                     Mvx.Error(e.Message);
                     Mvx.Error(e.StackTrace);

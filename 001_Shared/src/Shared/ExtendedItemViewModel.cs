@@ -80,10 +80,10 @@ namespace Shared
 
         public override void Start()
         {
-            // updateView posts to the main thread, so the "0.0g" set right after usually lands
-            // first and is then overwritten by the last stored weight when samples exist.
-            updateView();
+            // The "0.0g" is set first, so the last stored weight that updateView loads, at once on
+            // the main thread or later from another, stays the baseline when samples exist.
             _lastItemWeight = "0.0g";
+            updateView();
 
             base.Start();
         }
@@ -171,7 +171,7 @@ namespace Shared
             set{
 
                 // The view sets this property when the scale disconnects; the timer returns to the
-                // main screen after 2 seconds even if the alert is not confirmed.
+                // main screen after 2 seconds unless the alert is confirmed first.
                 _timer = new System.Threading.Timer((o) => 
                 {
                     ShowViewModel<ExtendedMainViewModel>();
@@ -184,6 +184,7 @@ namespace Shared
                         OkText = "אישור",
                         OnOk = () =>
                         {
+                            _timer.Dispose();
                             ShowViewModel<ExtendedMainViewModel>();
 
                         }
@@ -292,9 +293,10 @@ namespace Shared
                     OnResult = x =>
                     {                        
                         tcs.TrySetResult(x);
-                        // Only an empty entry is rejected here; non-numeric text reaches
-                        // Double.Parse in the validator and throws there.
-                        if (x.Ok && x.Text.Length > 0)
+                        // An empty or non-numeric entry is ignored, so only a number reaches
+                        // Double.Parse in the validator.
+                        double typed;
+                        if (x.Ok && Double.TryParse(x.Text, out typed))
                         {
                             ManualSpl(x.Text);
                         }                        
@@ -411,9 +413,9 @@ namespace Shared
         private bool WeightDiffValidator()
         {
             // Same rules as WeightManualDiffValidator, applied to the scale reading instead of the
-            // typed one.
+            // typed one; no reading yet counts as 0, which is too light.
             double lastWeight = Double.Parse(_lastItemWeight.Replace("g", ""));
-            double currentWeight = Double.Parse(_itemWeight.Replace("g", ""));
+            double currentWeight = Double.Parse((_itemWeight ?? "0").Replace("g", ""));
 
             if (lastWeight == 0){
                 //check is last weight is zero first time

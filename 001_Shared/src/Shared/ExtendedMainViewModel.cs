@@ -93,6 +93,9 @@ namespace Shared
                     {
                     
                         tcs.TrySetResult(x);
+                        // Cancel keeps the current sampler and asks nothing more.
+                        if (!x.Ok)
+                            return;
                         samplerNm = x.Text;
 
                         // An empty answer with no stored name asks again, so the prompt repeats
@@ -179,9 +182,8 @@ namespace Shared
                     OnResult = x =>
                     {
                         tcs.TrySetResult(x);
-                        // Called after TrySetResult, so the task is already complete and this
-                        // always returns false; the return is never taken.
-                        if (tcs.TrySetCanceled())
+                        // Cancel closes the prompt without a barcode.
+                        if (!x.Ok)
                             return;
 
                         // An empty barcode reopens the prompt instead of continuing.
@@ -338,9 +340,9 @@ namespace Shared
                     OnResult = x =>
                     {
                         tcs.TrySetResult(x);
-                        // Whatever is typed replaces the server IP, even when the prompt is
-                        // cancelled.
-                        AppManager.instance.settings.serverIP = x.Text;
+                        // What is typed replaces the server IP only when the prompt is confirmed.
+                        if (x.Ok)
+                            AppManager.instance.settings.serverIP = x.Text;
                         ShowViewModel<ExtendedSplashScreenViewModel>();
 
                     }

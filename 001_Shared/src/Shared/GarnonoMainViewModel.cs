@@ -78,10 +78,10 @@ namespace Shared
 
         private async void SettingsPromptResult(PromptResult result)
         {
-            if (result.Ok)
+            if (result.Ok && AppManager.instance.sampler != null)
             {
                 // The typed password is sent as the request body. The URL uses the current
-                // sampler's uuid, so a sampler must already be signed in.
+                // sampler's uuid, so without a signed-in sampler nothing is sent.
                 await GeneralAsyncLoad(Configuration.getAdminAuthFullURL(AppManager.instance.sampler.uuid),result.Text, ProcessSettingsAuthResponse, null, false);
             }
         }

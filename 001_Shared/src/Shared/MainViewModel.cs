@@ -128,12 +128,12 @@ namespace Shared
                     _orderId = AppManager.instance.appUser.activeOrder.orderId.ToString();
                     _count = AppManager.instance.appUser.activeOrder.totalItems ;
 
-                    // Rewards reset the count each time, but _reductedPrice is reset only when
-                    // rewards exist, so without rewards the old value stays.
+                    // Both the count and the reduction are reset each time, so an order without
+                    // rewards shows none.
                     _countRewards = 0;
+                    _reductedPrice = 0;
                     if (AppManager.instance.appUser.activeOrder.rewards != null)
                     {
-                        _reductedPrice = 0;
 
 
                         foreach (PriceReductionReward reward in AppManager.instance.appUser.activeOrder.rewards)
@@ -504,12 +504,12 @@ namespace Shared
 
         /// <summary>
         /// A successful order response means the server has taken every offline scan, so the local
-        /// list is cleared.
+        /// list is cleared. The body is read before returning, so callers see the new order.
         /// </summary>
-        protected async void ProcessOrderResponse(HttpResponseMessage stream, bool silent)
+        protected void ProcessOrderResponse(HttpResponseMessage stream, bool silent)
         {
             IsLoading = true;
-            string result = await stream.Content.ReadAsStringAsync();
+            string result = stream.Content.ReadAsStringAsync().Result;
             string jsonrepsonse = result;
             lock (this)
             {
@@ -548,6 +548,7 @@ namespace Shared
             {
                 do
                 {
+                    System.Threading.Thread.Sleep(100);
                 } while (didClickedOnCheckout);
                 noItems = false;
                 ShowViewModel<GoToCheckoutViewModel>();

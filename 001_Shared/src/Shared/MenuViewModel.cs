@@ -355,12 +355,12 @@ namespace Shared
 
         /// <summary>
         /// Blocks on .Result, and it must read before GeneralAsyncLoad disposes the response.
-        /// Setting _invoice directly raises no property change for Invoice.
+        /// Setting Invoice raises its property change, so a bound view shows the invoice.
         /// </summary>
         private void processInvoiceResponse(HttpResponseMessage stream, bool silent)
         {
             byte[] invoice = stream.Content.ReadAsByteArrayAsync().Result;
-            _invoice = invoice;
+            Invoice = invoice;
         }
 
     }

@@ -51,7 +51,7 @@ namespace Shared
 	    public List<Sample> samples
 	    {
 	        get { return weightSignature == null ? null : weightSignature.samples; } 
-            set { weightSignature.samples = value; }
+            set { if (weightSignature != null) weightSignature.samples = value; }
 	    }
 
         public object lastWeight { get; internal set; }

@@ -36,7 +36,7 @@ namespace Shared{
         private void processInvoiceResponse(System.Net.Http.HttpResponseMessage stream, bool silent)
 		{
             byte[] test = stream.Content.ReadAsByteArrayAsync().Result;
-            _invoice = test;
+            Invoice = test;
         }
 
 		public override void SubscribeMessenger(){

@@ -37,8 +37,8 @@ namespace com.mivalin.android.core
             // Only the message is shown; the title and OK text in the config are not used here.
             text.SetText(config.Message, TextView.BufferType.Spannable);
             var ok = (Button) dialogLayout.FindViewById(Resource.Id.okBtn);
-            // OK just dismisses; no callback from the config is invoked.
-            ok.Click += (b, c) => { dialog.Dismiss(); };
+            // OK dismisses, then calls the config's OK callback.
+            ok.Click += (b, c) => { dialog.Dismiss(); if (config.OnOk != null) config.OnOk(); };
             dialog.Show();
         }
 
@@ -55,12 +55,11 @@ namespace com.mivalin.android.core
             text.SetText(config.Message, TextView.BufferType.Spannable);
             var ok = (Button) dialogLayout.FindViewById(Resource.Id.okBtn);
             ok.Text = config.OkText;
-            // Confirm reports true or false through OnConfirm, but neither button dismisses the
-            // dialog here, so the callback is responsible for closing it.
-            ok.Click += (sender, args) => { config.OnConfirm.Invoke(true); };
+            // Each button dismisses the dialog, then reports true or false through OnConfirm.
+            ok.Click += (sender, args) => { dialog.Dismiss(); config.OnConfirm.Invoke(true); };
             var cancel = (Button) dialogLayout.FindViewById(Resource.Id.cancelBtn);
             cancel.Text = config.CancelText;
-            cancel.Click += (sender, args) => { config.OnConfirm.Invoke(false); };
+            cancel.Click += (sender, args) => { dialog.Dismiss(); config.OnConfirm.Invoke(false); };
 
             dialog.Show();
         }

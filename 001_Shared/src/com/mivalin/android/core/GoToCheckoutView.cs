@@ -100,7 +100,8 @@ namespace com.mivalin.android.core {
         public override void OnBackPressed()
         {
             // Clickable doubles as a one-shot guard: after a scan or a first back press it is
-            // false, so a repeated back press cannot dispatch a second navigation.
+            // false until the screen resumes, so a repeated back press cannot dispatch a second
+            // navigation.
             if (!backBtnLayout.Clickable)
                 return;
 
@@ -137,7 +138,9 @@ namespace com.mivalin.android.core {
         protected override void OnResume ()
 		{
 			base.OnResume ();
-            // Scanning restarts on every return to the screen, pairing with the stop in OnPause.
+            // Scanning and the back button restart on every return to the screen, pairing with
+            // the stops in OnPause, DidScanBarcode and OnBackPressed.
+            backBtnLayout.Clickable = true;
             picker.StartScanning();
         }
 

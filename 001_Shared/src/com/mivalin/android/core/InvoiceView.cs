@@ -66,11 +66,11 @@ namespace com.mivalin.android.core
         private void downloadInvoice()
         {
             
-            // Blocks until the view model has the invoice bytes; this runs on the UI thread from
-            // the click handler.
-            while (ViewModel.Invoice == null)
+            // Runs on the UI thread from the click handler, so it does not wait for the invoice
+            // bytes: until the view model has them, a tap shares nothing.
+            if (ViewModel.Invoice == null)
             {
-                Thread.Sleep(100);
+                return;
             }
 
             var path = ExternalCacheDir;
@@ -98,13 +98,16 @@ namespace com.mivalin.android.core
                 {
                     progress.SetCancel(cancelled.Cancel, "Cancel");
                     var imageView =FindViewById<ScaleImageView>(Resource.Id.invoicepdfview);
-                    var stream = new URL(Configuration.getInvoiceImageFullURL(ViewModel.OrderId)).OpenStream();
-                    var bm = BitmapFactory.DecodeStream(stream);
-                    RunOnUiThread(() => imageView.SetImageBitmap(bm));
+                    using (var stream = new URL(Configuration.getInvoiceImageFullURL(ViewModel.OrderId)).OpenStream())
+                    {
+                        var bm = BitmapFactory.DecodeStream(stream);
+                        RunOnUiThread(() => imageView.SetImageBitmap(bm));
+                    }
                 }
             }
             catch
             {
+                RunOnUiThread(() => UserDialogs.Instance.Alert(LanguageUtils.LocalizedString("checkConnection"), LanguageUtils.LocalizedString("networkError")));
             }
         }
 

@@ -59,7 +59,7 @@ namespace com.mivalin.android.core
 
         public void SetLocalLanguage()
         {
-            LanguageUtils.SetLanguage(languages.Length > 1 ? languages[0] : languages[1]);
+            LanguageUtils.SetLanguage(languages[0]);
         }
 
         public void SetInternationalLanguage()

@@ -52,8 +52,8 @@ namespace com.mivalin.android.core
             var boldTF = Typeface.CreateFromAsset(Assets, tf.GetBoldFontName());
             var hThanksBold = (TextView)FindViewById(Resource.Id.transactionSuccess);
             hThanksBold.Typeface = boldTF;
-            // Background load of the invoice image; unlike InvoiceView, an exception on this
-            // thread is not caught.
+            // Background load of the invoice image; as in InvoiceView, an exception on this
+            // thread is caught.
             invoiceThread = new Thread(() =>
             {
                 Thread.Sleep(50);
@@ -80,10 +80,11 @@ namespace com.mivalin.android.core
         private void downloadInvoice()
         {
             
-            // Blocks the UI thread until the invoice bytes have arrived.
-            while (ViewModel.Invoice == null)
+            // Runs on the UI thread, so it does not wait: until the invoice bytes have arrived, a
+            // tap shares nothing.
+            if (ViewModel.Invoice == null)
             {
-                Thread.Sleep(100);
+                return;
             }
 
             var path = ExternalCacheDir;
@@ -102,14 +103,23 @@ namespace com.mivalin.android.core
 
         private void loadInvoice()
         {
-            var cancelled = new CancellationTokenSource();
-            using (var progress = UserDialogs.Instance.Loading("", null, null, true, MaskType.Black))
+            try
             {
-                progress.SetCancel(cancelled.Cancel, "Cancel");
-                var imageView = FindViewById<ScaleImageView>(Resource.Id.invoicepdfview);
-                var stream = new URL(Configuration.getInvoiceImageFullURL(ViewModel.OrderId)).OpenStream();
-                var bm = BitmapFactory.DecodeStream(stream);
-                RunOnUiThread(() => imageView.SetImageBitmap(bm));
+                var cancelled = new CancellationTokenSource();
+                using (var progress = UserDialogs.Instance.Loading("", null, null, true, MaskType.Black))
+                {
+                    progress.SetCancel(cancelled.Cancel, "Cancel");
+                    var imageView = FindViewById<ScaleImageView>(Resource.Id.invoicepdfview);
+                    using (var stream = new URL(Configuration.getInvoiceImageFullURL(ViewModel.OrderId)).OpenStream())
+                    {
+                        var bm = BitmapFactory.DecodeStream(stream);
+                        RunOnUiThread(() => imageView.SetImageBitmap(bm));
+                    }
+                }
+            }
+            catch
+            {
+                RunOnUiThread(() => UserDialogs.Instance.Alert(LanguageUtils.LocalizedString("checkConnection"), LanguageUtils.LocalizedString("networkError")));
             }
         }
 
@@ -193,7 +203,10 @@ namespace com.mivalin.android.core
                 // A second press within 1.5 s closes every activity in the task; otherwise a hint
                 // toast is shown and the time recorded.
                 if ((current - lastPressTime).TotalMilliseconds <= doublePressInterval_ms)
+                {
                     FinishAffinity();
+                    return;
+                }
                 Toast.MakeText(this, LanguageUtils.LocalizedString("pressAgain"), ToastLength.Short).Show();
                 lastPressTime = current;
         }

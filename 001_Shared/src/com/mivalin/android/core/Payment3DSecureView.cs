@@ -44,7 +44,7 @@ namespace com.mivalin.android.core
             webview.Settings.SetLayoutAlgorithm(WebSettings.LayoutAlgorithm.TextAutosizing);
             // The HTML is loaded before the client is attached, so a fast first page may finish
             // without Payment3DSecureWebViewClient seeing it.
-            webview.LoadData(ViewModel.Html,"text/html; charset=UTF-8",null);
+            webview.LoadDataWithBaseURL(null, ViewModel.Html, "text/html", "UTF-8", null);
             webview.SetWebViewClient(new Payment3DSecureWebViewClient(this));
             var backBtnLayout = FindViewById<RelativeLayout>(Resource.Id.g2coBackBtnLayout);
             backBtnLayout.Click += (s, e) => OnBackPressed();
@@ -85,21 +85,29 @@ namespace com.mivalin.android.core
             return false;
         }
 
-        static HttpClient client = new HttpClient(new HttpClientHandler() { AutomaticDecompression = System.Net.DecompressionMethods.GZip | System.Net.DecompressionMethods.Deflate });
+        static HttpClient client = new HttpClient(new HttpClientHandler() { AutomaticDecompression = System.Net.DecompressionMethods.GZip | System.Net.DecompressionMethods.Deflate }) { Timeout = System.TimeSpan.FromSeconds(20) };
 
-        public override void OnPageFinished(WebView view, string url)
+        public override async void OnPageFinished(WebView view, string url)
         {
-            // A fresh client with a 20 second timeout is built per page; .Result blocks the
-            // calling thread until the response arrives.
-            var client = new HttpClient(new HttpClientHandler() { AutomaticDecompression = System.Net.DecompressionMethods.GZip | System.Net.DecompressionMethods.Deflate });
-            client.Timeout = System.TimeSpan.FromSeconds(20);
+            // The one shared client, with a 20 second timeout, is awaited, so the UI thread does
+            // not wait for the response; a failed request is shown as an internal error.
             string bdResspond = null;
             var Uuid = new StringContent(AppManager.instance.appUser.uuid,Encoding.UTF8,"application/json");
-            HttpResponseMessage response = client.PostAsync(Shared.Configuration.getUserPayment3DSecureTokenFullUrl(), Uuid).Result;
+            HttpResponseMessage response;
+            try
+            {
+                response = await client.PostAsync(Shared.Configuration.getUserPayment3DSecureTokenFullUrl(), Uuid);
+            }
+            catch (System.Exception)
+            {
+                View.ViewModel.HandleErrorResponse(Mvx.Resolve<IMvxViewDispatcher>(), "internalError");
+                return;
+            }
+            using (response)
             if (response.IsSuccessStatusCode)
             {
                 HttpContent content = response.Content;
-                bdResspond = content.ReadAsStringAsync().Result;
+                bdResspond = await content.ReadAsStringAsync();
                 if (!string.IsNullOrEmpty(bdResspond))
                 {
                     // Errors come back as "Error_<code>"; the code after the first underscore goes

@@ -212,7 +212,7 @@ namespace com.mivalin.android.core {
             request.SaleInstallments = new Java.Lang.Integer(1);
             request.SaleProductName = "Mivalin";
             request.CaptureBuyer = new Java.Lang.Boolean(args.CaptureBuyer);
-            request.SaleTransactionId = "12345";
+            request.SaleTransactionId = args.TransactionId;
             
             // The response arrives in OnSuccess as a GenerateSaleResponse, which then triggers
             // PayTransaction.
