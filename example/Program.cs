@@ -121,10 +121,9 @@ namespace Example
 
         public bool RequestMainThreadAction(Action action)
         {
-            if (SynchronizationContext.Current == loop)
-                action();
-            else
-                loop.Post(state => action(), null);
+            if (SynchronizationContext.Current != loop)
+                return Post(action);
+            action();
             return true;
         }
 
