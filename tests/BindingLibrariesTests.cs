@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The two binding libraries (B1, B2) through the Java interop they are generated for.
+    /// The two binding libraries through the Java interop they are generated for.
     /// </summary>
     public class BindingLibrariesTests
     {

@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Linking a trolley (A5), checking out at a smart box (A6), the till screen (A7) and its rating (A10), on the
+    /// Linking a trolley, checking out at a smart box, the till screen and its rating, on the
     /// device from the launcher against the backend replacement.
     /// </summary>
     public class CheckoutScreensTests

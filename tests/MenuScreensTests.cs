@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// A11: the drawer of the screens with a menu: a new order, the paid orders and their invoices,
+    /// The drawer of the screens with a menu: a new order, the paid orders and their invoices,
     /// the language and the terms.
     /// </summary>
     public class MenuScreensTests

@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The other screens' logic (S3), and how the view models route a failed request by its status code, through the
+    /// The other screens' logic, and how the view models route a failed request by its status code, through the
     /// example's screens and the backend replacement.
     /// </summary>
     public class OtherScreensTests

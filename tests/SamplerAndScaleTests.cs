@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The sampler (S1) and scale (S2) view models through the example's screens and the backend replacement.
+    /// The sampler and scale view models through the example's screens and the backend replacement.
     /// </summary>
     public class SamplerAndScaleTests
     {

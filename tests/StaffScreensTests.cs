@@ -4,7 +4,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// A12: staff on the shopper's device: the store picker, the dashboard of the store's orders,
+    /// Staff on the shopper's device: the store picker, the dashboard of the store's orders,
     /// the rescan of an order and its push to the till, and the settings behind the password.
     /// </summary>
     public class StaffScreensTests

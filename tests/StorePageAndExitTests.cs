@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// A13: an app older than the server asks to upgrade and opens the store page (MarketView);
+    /// An app older than the server asks to upgrade and opens the store page (MarketView);
     /// back twice within 1.5 s closes the app.
     /// </summary>
     public class StorePageAndExitTests

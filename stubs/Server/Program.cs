@@ -128,7 +128,7 @@ static class Program
         var g = s.Gateway;
         switch (p)
         {
-            // Shopper (SERVER-API 3.1)
+            // Shopper
             case "/services/v2/customer/signin": return s.SignIn(r.Json as JObject);
             case "/services/v2/order/scan/cart": return s.LinkCart(r.Q("barcode"), r.L("user"));
             case "/services/order/scan/item": return s.Scan(r, r.L("order"), r.Q("barcode") ?? "", false);
@@ -138,18 +138,18 @@ static class Program
             case "/services/order/rate": return s.Rate(r.L("orderId"), r.Json as JObject);
             case "/services/invoice": return Reply.Bytes(Invoices.Pdf(s, s.PaidOrder(r.L("orderId"))), "application/pdf");
             case "/services/invoiceImg": return Reply.Bytes(Invoices.Image(s, s.PaidOrder(r.L("orderId"))), "image/png");
-            // Staff (3.2) and the builders that the missing staff screens use
+            // Staff and the builders that the missing staff screens use
             case "/services/orders/activeforstore/lite": return s.ActiveOrders(r.Json == null ? 0 : (long)r.Json);
             case "/services/v2/admin/hijack": return s.Hijack(r.L("userId"), r.L("orderId"));
             case "/services/stores/user": return s.Stores();
             case "/services/admin/unapproved": return s.Unapproved();
             case "/services/order/historical/paid": return s.History((long)r.Json);
-            // Card payment (3.3)
+            // Card payment
             case "/services/mobile/userSecureToken": return g.UserToken(r.Body);
             case "/services/mobile/paymentSecureToken": return g.SaveToken(r);
             case "/services/maintenance/save/token": return s.SaveCard(r.Json as JObject);
             case "/services/order/pay": return s.Pay(r.Json as JObject);
-            // Sampler and scale (3.5)
+            // Sampler and scale
             case "/services/v2/sampler/signin": return s.SamplerSignIn(r.Json as JObject);
             case "/services/item": return s.ItemLookup(r.Q("barcode"), r.Q("returnAlways") == "true");
             case "/services/cart": return s.Trolley(r.Q("barcode"));
