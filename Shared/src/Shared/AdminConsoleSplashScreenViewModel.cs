@@ -28,8 +28,7 @@ namespace Shared
 		/// </summary>
 		public override async void OperationCanceled ()
 		{
-			bool _result = await UserDialogs.Instance.ConfirmAsync ("בדוק את חיבור האינטרנט שלך", "בעיה בחיבור לרשת", "נסה שנית", "בטל" );
-			bool result = _result;
+			bool result = await UserDialogs.Instance.ConfirmAsync ("בדוק את חיבור האינטרנט שלך", "בעיה בחיבור לרשת", "נסה שנית", "בטל" );
 			if (result) {
 				//Opens 'SplashScreenViewModel' again
 				ShowViewModel<AdminConsoleSplashScreenViewModel> ();

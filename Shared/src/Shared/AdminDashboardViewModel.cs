@@ -138,13 +138,11 @@ namespace Shared
 
         private async void processOrdersResponse(HttpResponseMessage stream, bool silent)
         {
-            var content = await stream.Content.ReadAsStringAsync();
-            string responseStr = content;
+            string responseStr = await stream.Content.ReadAsStringAsync();
             // Locks the list and view refresh in case responses overlap.
             lock (this)
             {
-                var responseArr = JsonConvert.DeserializeObject<List<Object[]>>(responseStr); ;
-                ConvertResults(responseArr);
+                ConvertResults(JsonConvert.DeserializeObject<List<Object[]>>(responseStr));
                 UpdateView();
             }
         }
@@ -181,10 +179,8 @@ namespace Shared
         {
             // Blocks on the body read; the taken-over order becomes the active order before the
             // admin order screen opens.
-            var content =  stream.Content.ReadAsStringAsync().Result;
-            string responseStr = content;
-            SmartOrder findOrder = JsonConvert.DeserializeObject<SmartOrder>(responseStr);
-            AppManager.instance.appUser.activeOrder = findOrder;
+            string responseStr = stream.Content.ReadAsStringAsync().Result;
+            AppManager.instance.appUser.activeOrder = JsonConvert.DeserializeObject<SmartOrder>(responseStr);
             ShowViewModel<AdminOrderViewModel>();
         }
 

@@ -174,8 +174,7 @@ namespace Shared
                 // samples is cleared on the live item before cloning, so neither the original nor
                 // the copy keeps it.
                 curItem.item.samples = null;
-                ScannedItem newItem = CloneUtils.Clone<ScannedItem>(curItem);
-                l.Add(newItem);
+                l.Add(CloneUtils.Clone<ScannedItem>(curItem));
             }
             this.items = new List<ScannedItem>(l);
         }
@@ -216,8 +215,7 @@ namespace Shared
             {
                 if (scannedItem.item.barcode.Equals(item.item.barcode))
                 {
-                    var newQuantity = scannedItem.quantity + item.quantity;
-                    scannedItem.quantity = newQuantity;
+                    scannedItem.quantity = scannedItem.quantity + item.quantity;
                     scannedItem.scanTime = item.scanTime;
                     scannedItem.clicked = true;
                     return;

@@ -21,8 +21,7 @@ namespace Shared
             {
                 if (barcode.StartsWith("743") && barcode.Length == 16 && barcode.EndsWith("743"))
                 {
-                    var num = barcode.Substring(8, 5);
-                    return long.Parse(num);
+                    return long.Parse(barcode.Substring(8, 5));
                 }
                 return id;
             }

@@ -122,8 +122,7 @@ namespace Shared
 
         private async void ProcessAndNavigate(HttpResponseMessage stream, bool silent)
         {
-            var content = await stream.Content.ReadAsStringAsync();
-            string responseStr = content;
+            string responseStr = await stream.Content.ReadAsStringAsync();
             JsonValue jsonResult = JsonValue.Parse(responseStr);
             // The server reply is the whole updated order, so it replaces the active order rather
             // than being merged.
@@ -140,8 +139,7 @@ namespace Shared
 
         private async void ProcessResponse(HttpResponseMessage stream, Boolean silent)
         {
-            var content = await stream.Content.ReadAsStringAsync();
-            string responseStr = content;
+            string responseStr = await stream.Content.ReadAsStringAsync();
             JsonValue jsonResult = JsonValue.Parse(responseStr);
             AppManager.instance.LastScannedItem = Item.toObj("" + jsonResult);
             updateView();

@@ -159,32 +159,27 @@ namespace Shared
         }
         public static string getWeightFromBoxFullURL()
         {
-            string restURL = getServerURL + getServicesEndPoint() + getBoxWeightEndPoint();
-            return restURL;
+            return getServerURL + getServicesEndPoint() + getBoxWeightEndPoint();
         }
 
         public static string getImageFromBoxFullURL()
         {
-            string restURL = getServerURL + getServicesEndPoint() + getBoxImageEndPoint();
-            return restURL;
+            return getServerURL + getServicesEndPoint() + getBoxImageEndPoint();
         }
 
         public static string getResetBoxFullURL()
         {
-            string restURL = getServerURL + getServicesEndPoint() + getBoxResetEndPoint();
-            return restURL;
+            return getServerURL + getServicesEndPoint() + getBoxResetEndPoint();
         }
 
         public static string getRebootBoxFullURL()
         {
-            string restURL = getServerURL + getServicesEndPoint() + getBoxRebootEndPoint();
-            return restURL;
+            return getServerURL + getServicesEndPoint() + getBoxRebootEndPoint();
         }
 
         public static string getAddCartFullURL()
         {
-            string restURL = getServerURL + getServicesEndPoint() + getAddCartEndPoint();
-            return restURL;
+            return getServerURL + getServicesEndPoint() + getAddCartEndPoint();
         }
 
         public static string deleteLineFullURL(long orderId, string barcode)
@@ -208,8 +203,7 @@ namespace Shared
 
         public static string getFullImageUrl(string imageUrl)
         {
-            string comp = Configuration.getServerURL + imageUrl;
-            return comp;
+            return Configuration.getServerURL + imageUrl;
         }
         public static string checkoutFullURL(AppUser user, string boxId)
         {

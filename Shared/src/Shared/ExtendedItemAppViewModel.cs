@@ -131,8 +131,7 @@ namespace Shared
 
         private async void ProcessResponse(HttpResponseMessage stream, bool silent)
         {
-            var stringContent = await stream.Content.ReadAsStringAsync();
-            string result = stringContent;
+            string result = await stream.Content.ReadAsStringAsync();
 
             JsonValue obj = JsonValue.Parse(result);
             // The response wraps the product; only its item part is kept for the weighing screen.

@@ -447,8 +447,7 @@ namespace Shared
 
         private async void ProcessResponse(HttpResponseMessage stream, bool silent)
         {
-            var stringContent = await stream.Content.ReadAsStringAsync();
-            string result = stringContent;
+            string result = await stream.Content.ReadAsStringAsync();
 
             JsonValue obj = JsonValue.Parse(result);
             // The whole item, including its samples, is replaced by the server copy, so the sample

@@ -28,7 +28,7 @@ namespace Shared
         /// </summary>
         private static string samplerNm = "";
         private List<string> items = new List<string>();
-        private string sharedSamples = "";
+        private string sharedSamplerName = "";
 
 
         public ExtendedMainViewModel(IMvxMessenger messenger)
@@ -86,7 +86,7 @@ namespace Shared
             UserDialogs.Instance.Prompt(new PromptConfig()
                 {
                     Message = samplerEnter,
-                    Placeholder = sharedSamples,
+                    Placeholder = sharedSamplerName,
                     OkText = "הכנס",
                     CancelText = "בטל",                    
                     OnResult = x =>
@@ -100,12 +100,12 @@ namespace Shared
 
                         // An empty answer with no stored name asks again, so the prompt repeats
                         // until a name is entered.
-                        if(samplerNm.Length == 0 && sharedSamples.Length == 0){
+                        if(samplerNm.Length == 0 && sharedSamplerName.Length == 0){
                             samplerCheck();
                             return;
                         }
-                        else if(sharedSamples.Length!=0 && samplerNm.Length==0){
-                            samplerNm = sharedSamples;
+                        else if(sharedSamplerName.Length!=0 && samplerNm.Length==0){
+                            samplerNm = sharedSamplerName;
                         }else{
                             saveSamplerToShared(samplerNm);
                         }
@@ -302,15 +302,13 @@ namespace Shared
 
         private async void ProcessResponse(HttpResponseMessage stream, bool silent)
         {
-            var stringContent = await stream.Content.ReadAsStringAsync();
-            string result = stringContent;
+            string result = await stream.Content.ReadAsStringAsync();
 
             JsonValue obj = JsonValue.Parse(result);
 
-            Sampler samplObj = Sampler.toObj(obj.ToString());
             // The sampler returned by the server replaces the local one, giving it the id used on
             // later samples.
-            AppManager.instance.sampler = samplObj;
+            AppManager.instance.sampler = Sampler.toObj(obj.ToString());
 
             updateView();
 

@@ -61,8 +61,7 @@ namespace Shared
 
         private async void ProcessResponse(HttpResponseMessage stream, bool silent)
         {
-            var stringContent = await stream.Content.ReadAsStringAsync();
-            string result = stringContent;
+            string result = await stream.Content.ReadAsStringAsync();
 
             JsonValue obj = JsonValue.Parse(result);
             AppManager.instance.appUser = AppUser.toObj(obj.ToString());

@@ -111,14 +111,12 @@ namespace Shared
 
         public async Task<bool> AddWeight()
         {
-            var answer = await GeneralAsyncLoad(Configuration.getAddCartFullURL(), AppManager.instance.Cart, ProcessAddResponse, null, false);
-            return answer;
+            return await GeneralAsyncLoad(Configuration.getAddCartFullURL(), AppManager.instance.Cart, ProcessAddResponse, null, false);
         }
 
         public async Task<bool> GetWeight(String barcode)
         {
-            var answer = await GeneralAsyncLoad(Configuration.getWeightFromBoxFullURL(),barcode, ProcessGetWeightResponse, null, false);
-            return answer;
+            return await GeneralAsyncLoad(Configuration.getWeightFromBoxFullURL(),barcode, ProcessGetWeightResponse, null, false);
         }
 
         private async void ProcessGetWeightResponse(HttpResponseMessage stream, bool silent)

@@ -25,10 +25,10 @@ namespace Shared
             base.Start();
         }
 
-        public async void signIn(Sampler zampler)
+        public async void signIn(Sampler sampler)
         {
             // On success, ProcessResponse stores the sampler and opens the scan screen.
-            await GeneralAsyncLoad(Configuration.getSamplerSignInFullURL(zampler), zampler, ProcessResponse, null, false);
+            await GeneralAsyncLoad(Configuration.getSamplerSignInFullURL(sampler), sampler, ProcessResponse, null, false);
         }
 
         public String SamplerName
@@ -162,8 +162,7 @@ namespace Shared
             string response;
             response = await stream.Content.ReadAsStringAsync();
             JsonValue json = JsonValue.Parse(response);
-            var sampler = Sampler.toObj(json.ToString());
-            AppManager.instance.sampler = sampler;
+            AppManager.instance.sampler = Sampler.toObj(json.ToString());
           
             // The loading indicator is hidden before moving on to the scan screen.
             UserDialogs.Instance.HideLoading();

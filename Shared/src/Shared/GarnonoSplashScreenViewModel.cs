@@ -80,8 +80,7 @@ namespace Shared
         private void ProcessResponseHack(HttpResponseMessage stream, bool silent)
         {
             var response = stream.Content.ReadAsStringAsync().Result;
-            AppUser appUser = JsonConvert.DeserializeObject<AppUser>(response);
-            AppManager.instance.appUser = appUser;
+            AppManager.instance.appUser = JsonConvert.DeserializeObject<AppUser>(response);
             this.ShowViewModel<GarnonoMainViewModel>();
         }
 
@@ -97,8 +96,7 @@ namespace Shared
         private void ProcessResponse(HttpResponseMessage stream, bool silent)
         {
             var response = stream.Content.ReadAsStringAsync().Result;
-            AppUser appUser = JsonConvert.DeserializeObject<AppUser>(response);
-            AppManager.instance.appUser = appUser;
+            AppManager.instance.appUser = JsonConvert.DeserializeObject<AppUser>(response);
         }
 
         public override void ReportError(string error)
@@ -135,13 +133,13 @@ namespace Shared
                 else
                 {
                     // Any other error shows a network error popup and then the exit screen.
-                    ipChange();
+                    exitAfterNetworkError();
                 }
             });
           
         }
 
-        private void ipChange()
+        private void exitAfterNetworkError()
         {
             Mvx.Resolve<ISmartPopup>().PopupDisplayer("שגיאה בחיבור לרשת", null);
             ShowViewModel<ExitAppViewModel>();

@@ -44,8 +44,7 @@ namespace Shared
         /// </summary>
         private async void ProcessSyncResponse(HttpResponseMessage stream, bool silent)
         {
-            var content = await stream.Content.ReadAsStringAsync();
-            string responseStr = content;
+            string responseStr = await stream.Content.ReadAsStringAsync();
         }
 
         public void goToVerify()

@@ -214,8 +214,7 @@ namespace Shared
         private async void ProcessResponse(HttpResponseMessage stream, bool silent)
         {
             string result = await stream.Content.ReadAsStringAsync();
-            string jsonrepsonse = result;
-            JsonValue jsonDoc = JsonValue.Parse(jsonrepsonse);
+            JsonValue jsonDoc = JsonValue.Parse(result);
             AppManager.instance.LastScannedItem = Item.toObj(jsonDoc.ToString());
 
             updateView();

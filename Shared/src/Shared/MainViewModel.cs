@@ -138,14 +138,14 @@ namespace Shared
 
                         foreach (PriceReductionReward reward in AppManager.instance.appUser.activeOrder.rewards)
                         {
-                            double reward_reductionPrice = reward.reductionPrice;
+                            double reductionPrice = reward.reductionPrice;
 
-                            if (reward_reductionPrice > 0)
+                            if (reductionPrice > 0)
                             {
                                 _countRewards++;
                             }
 
-                            _reductedPrice = _reductedPrice + reward_reductionPrice;
+                            _reductedPrice = _reductedPrice + reductionPrice;
                         }
 
                         // Reductions are shown as a negative amount. For example, rewards of 1.5
@@ -510,10 +510,9 @@ namespace Shared
         {
             IsLoading = true;
             string result = stream.Content.ReadAsStringAsync().Result;
-            string jsonrepsonse = result;
             lock (this)
             {
-                ExtendedSmartOrder order = JsonConvert.DeserializeObject<ExtendedSmartOrder>(jsonrepsonse);
+                ExtendedSmartOrder order = JsonConvert.DeserializeObject<ExtendedSmartOrder>(result);
                 if (order != null)
                 {
                     AppManager.instance.appUser.activeOrder = order;
@@ -539,8 +538,8 @@ namespace Shared
         protected void CheckoutProcessOrderResponse(HttpResponseMessage stream, bool silent)
         {
             ProcessOrderResponse(stream, silent);
-            var offOrder = (AppManager.instance.appUser.activeOrder as ExtendedSmartOrder).offlineItems;
-            if (offOrder == null || offOrder.Count == 0)
+            var offlineItems = (AppManager.instance.appUser.activeOrder as ExtendedSmartOrder).offlineItems;
+            if (offlineItems == null || offlineItems.Count == 0)
             {
                 didClickedOnCheckout = false;
             }
@@ -564,9 +563,9 @@ namespace Shared
             ProcessOrderResponse(stream, silent);
 
             var order = AppManager.instance.appUser.activeOrder as ExtendedSmartOrder;
-            var offOrder = order.offlineItems;
+            var offlineItems = order.offlineItems;
 
-            if (offOrder == null || offOrder.Count == 0)
+            if (offlineItems == null || offlineItems.Count == 0)
             {
                 noItems = false;
                 ShowViewModel<VerifyCartViewModel>();
@@ -635,7 +634,7 @@ namespace Shared
                     }
 
                     //Add to offline list
-                    var scannedItemFromOfflineList = offlineScannedItems.FirstOrDefault((cosi) => cosi.scannedBarcode == lastScannedBarcode);
+                    var scannedItemFromOfflineList = offlineScannedItems.FirstOrDefault((offlineItem) => offlineItem.scannedBarcode == lastScannedBarcode);
 
                     // Matching offline entries are merged, and a net quantity of 0 removes the
                     // entry, so a scan followed by a delete cancels out.
@@ -747,7 +746,6 @@ namespace Shared
         protected async void ProcessSyncResponse(HttpResponseMessage stream, bool silent)
         {
             string result = await stream.Content.ReadAsStringAsync();
-            string jsonrepsonse = result;
         }
 
         public IMvxCommand ChangeEngLangauge

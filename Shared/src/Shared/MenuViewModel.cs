@@ -116,9 +116,7 @@ namespace Shared
         /// </summary>
         private async void ProcessSettingsAuthResponse(HttpResponseMessage stream, bool silent)
         {
-            String response;
-            var text = await stream.Content.ReadAsStringAsync();
-            response = text;
+            String response = await stream.Content.ReadAsStringAsync();
             User user = JsonConvert.DeserializeObject<User>(response);
             if (user != null)
             {
@@ -132,9 +130,7 @@ namespace Shared
 
         private async void ProcessAdminDashboardAuthResponse(HttpResponseMessage stream, bool silent)
         {
-            String response;
-            var text = await stream.Content.ReadAsStringAsync();
-            response = text;
+            String response = await stream.Content.ReadAsStringAsync();
             User user = JsonConvert.DeserializeObject<User>(response);
             if (user != null)
             {
@@ -222,9 +218,7 @@ namespace Shared
 
         private async void ProcessPushOrderResponse(HttpResponseMessage stream, bool silent)
         {
-            String response;
-            var text = await stream.Content.ReadAsStringAsync();
-            response = text;
+            String response = await stream.Content.ReadAsStringAsync();
             Mvx.Resolve<ISmartPopup>().PopupDisplayer(LanguageUtils.LocalizedString("pushed"), null);
         }
     }
@@ -359,8 +353,7 @@ namespace Shared
         /// </summary>
         private void processInvoiceResponse(HttpResponseMessage stream, bool silent)
         {
-            byte[] invoice = stream.Content.ReadAsByteArrayAsync().Result;
-            Invoice = invoice;
+            Invoice = stream.Content.ReadAsByteArrayAsync().Result;
         }
 
     }

@@ -35,8 +35,7 @@ namespace Shared{
 
         private void processInvoiceResponse(System.Net.Http.HttpResponseMessage stream, bool silent)
 		{
-            byte[] test = stream.Content.ReadAsByteArrayAsync().Result;
-            Invoice = test;
+            Invoice = stream.Content.ReadAsByteArrayAsync().Result;
         }
 
 		public override void SubscribeMessenger(){

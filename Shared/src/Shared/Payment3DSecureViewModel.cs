@@ -89,7 +89,7 @@ namespace Shared{
 		}
 
 		public async void payTransaction(string dddSecureToken){
-			var messengerService = Mvx.Resolve<IMobilePaymentService> ();
+			var paymentService = Mvx.Resolve<IMobilePaymentService> ();
 			string paymentResult;
 
 			bool captureFlag = Boolean.Parse(_captureBuyer);
@@ -110,7 +110,7 @@ namespace Shared{
 				additionalParameters);
 
 			if (captureFlag) {
-				paymentResult = messengerService.RegisterSubscriber (mobilePaymentArgs);
+				paymentResult = paymentService.RegisterSubscriber (mobilePaymentArgs);
 
 				IReadOnlyDictionary<string, string> registerResult = null;
 				try {
@@ -130,12 +130,12 @@ namespace Shared{
 
 					registerSubscriberSuccess = true;
 
-					paymentResult = messengerService.DebitSubscriber (mobilePaymentArgs);
+					paymentResult = paymentService.DebitSubscriber (mobilePaymentArgs);
 				}
 			} else {
 				mobilePaymentArgs.TransactionId = (int.Parse(mobilePaymentArgs.TransactionId) + new Random ().Next (1, Int32.MaxValue)).ToString();
 
-				paymentResult = messengerService.AuthorizeAndCapture (mobilePaymentArgs);
+				paymentResult = paymentService.AuthorizeAndCapture (mobilePaymentArgs);
 			}
 
 			HandleResponse (paymentResult);

@@ -31,8 +31,8 @@ namespace Shared{
 				AppManager.instance.appUser.activeOrder.id.ToString (),
 				additionalParameters);
 
-			var messengerService = Mvx.Resolve<IMobilePaymentService> ();
-			String paymentResult = messengerService.AuthorizationAndDebitSubscriber (mobilePaymentArgs);
+			var paymentService = Mvx.Resolve<IMobilePaymentService> ();
+			String paymentResult = paymentService.AuthorizationAndDebitSubscriber (mobilePaymentArgs);
 		
 			HandleResponse (paymentResult);
 		}

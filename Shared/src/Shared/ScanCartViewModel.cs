@@ -72,24 +72,21 @@ namespace Shared
         /// </summary>
         public async System.Threading.Tasks.Task<bool> addCart(String barcode)
         {
-            var success = await AsyncLoad(Configuration.getAddCartToOrderFullURL(barcode, AppManager.instance.appUser.id));
-            return success;
+            return await AsyncLoad(Configuration.getAddCartToOrderFullURL(barcode, AppManager.instance.appUser.id));
         }
 
         async System.Threading.Tasks.Task<bool> AsyncLoad(string url)
         {
-            var success = await GeneralAsyncLoad(url, ProcessResponse);
-            return success;
+            return await GeneralAsyncLoad(url, ProcessResponse);
         }
 
         private async void ProcessResponse(HttpResponseMessage stream, bool silent)
         {
             var content = await stream.Content.ReadAsStringAsync();
-            string responseStr = content;
             
             // The response body replaces the user's active order as a whole before navigating, so
             // MainViewModel reads the new order.
-            SmartOrder findOrder = JsonConvert.DeserializeObject<SmartOrder>(responseStr);
+            SmartOrder findOrder = JsonConvert.DeserializeObject<SmartOrder>(content);
             AppManager.instance.appUser.activeOrder = findOrder;
             ShowViewModel<MainViewModel>();
         }
@@ -116,9 +113,7 @@ namespace Shared
         {
             get
             {
-                string back = "";
-
-                return back;
+                return "";
             }
             set
             {

@@ -57,8 +57,7 @@ namespace Shared
 		{
             string result = await stream.Content.ReadAsStringAsync();
 
-            string original_string = result;
-			JsonValue json = JsonValue.Parse(original_string);
+			JsonValue json = JsonValue.Parse(result);
             AppManager.instance.appUser.activeOrder = SmartOrder.toObj(json.ToString());
 			ShowViewModel<MainViewModel>();
 			Mvx.Resolve<ISmartPopup>().PopupDisplayer (LanguageUtils.LocalizedString ("addedToCart"), null);

@@ -42,8 +42,7 @@ namespace Shared
         public Task<bool> signIn(AppUser appUser)
         {
             string url = Configuration.getAppUserSignInFullURL(appUser);
-            Task<bool> t = AsyncLoad(url, appUser);
-            return t;
+            return AsyncLoad(url, appUser);
         }
 
         public IMvxCommand GoSettings 
@@ -70,8 +69,7 @@ namespace Shared
             // user, takes the normal flow.
             if (appUser != null && appUser.activeOrder != null && appUser.activeOrder.status == "Pending")
             {
-                string isMobilePayment;
-                isMobilePayment = LanguageUtils.LocalizedString("isMobilePayment");
+                string isMobilePayment = LanguageUtils.LocalizedString("isMobilePayment");
                 // The payment mode comes from a localized string, so only the exact text "True"
                 // selects mobile payment.
                 if ("True".Equals(isMobilePayment))
@@ -168,24 +166,22 @@ namespace Shared
 						}
 					});
 				} else {
-					ipChange();
+					retryAfterNetworkError();
 			}
 		});	
 	}
 
 		public async override void OperationCanceled ()
 		{
-			bool _result = await UserDialogs.Instance.ConfirmAsync (LanguageUtils.LocalizedString("checkConnection"), LanguageUtils.LocalizedString("networkError"), LanguageUtils.LocalizedString("tryAgain") , LanguageUtils.LocalizedString("cancel") );
-			bool result = _result;
+			bool result = await UserDialogs.Instance.ConfirmAsync (LanguageUtils.LocalizedString("checkConnection"), LanguageUtils.LocalizedString("networkError"), LanguageUtils.LocalizedString("tryAgain") , LanguageUtils.LocalizedString("cancel") );
 			if (result) {
 				//Opens 'SplashScreenViewModel' again
 				Reload ();
 			}
 		}
 
-        private async void ipChange() {
-            bool _result = await UserDialogs.Instance.ConfirmAsync(LanguageUtils.LocalizedString("checkConnection"), LanguageUtils.LocalizedString("networkError"), LanguageUtils.LocalizedString("tryAgain"), LanguageUtils.LocalizedString("cancel"));
-            bool result = _result;
+        private async void retryAfterNetworkError() {
+            bool result = await UserDialogs.Instance.ConfirmAsync(LanguageUtils.LocalizedString("checkConnection"), LanguageUtils.LocalizedString("networkError"), LanguageUtils.LocalizedString("tryAgain"), LanguageUtils.LocalizedString("cancel"));
             if (result)
             {
 				//Opens 'SplashScreenViewModel' again

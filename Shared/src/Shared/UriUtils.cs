@@ -17,13 +17,13 @@ namespace Shared
         public static IReadOnlyDictionary<string, string> ParseQueryString(string uri)
         {
             var match = _regex.Match(uri);
-            var paramaters = new Dictionary<string, string>();
+            var parameters = new Dictionary<string, string>();
             while (match.Success)
             {
-                paramaters.Add(match.Groups[1].Value, match.Groups[2].Value);
+                parameters.Add(match.Groups[1].Value, match.Groups[2].Value);
                 match = match.NextMatch();
             }
-            return paramaters;
+            return parameters;
         }
     }
 }

@@ -29,8 +29,8 @@ namespace Shared{
 		}
 
 		public void payTransaction(MobilePaymentArgs mobilePaymentArgs) {
-			IMobilePaymentService messengerService = Mvx.Resolve<IMobilePaymentService> ();
-			string response = messengerService.Payment3DSecure (mobilePaymentArgs);
+			IMobilePaymentService paymentService = Mvx.Resolve<IMobilePaymentService> ();
+			string response = paymentService.Payment3DSecure (mobilePaymentArgs);
 		
 			Tuple<bool, string> shouldContinueTuple = ShouldContinueToAuthorization (response);
 			IMvxViewDispatcher viewDispatcher = Mvx.Resolve<IMvxViewDispatcher>();
