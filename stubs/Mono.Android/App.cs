@@ -150,6 +150,7 @@ namespace Android.App
 	/// <summary>Its title, message, custom view and buttons (ids button1/2/3: positive, negative, neutral) are real views.</summary>
 	public class AlertDialog : Dialog
 	{
+		public const int ThemeHoloLight = 3;
 		readonly string[] texts = new string[3];
 		readonly EventHandler<DialogClickEventArgs>[] handlers = new EventHandler<DialogClickEventArgs>[3];
 		View custom; TextView messageView;

@@ -27,10 +27,9 @@ namespace com.mivalin.android.core
         {
             var topActivity = Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
             var activity = topActivity.Activity;
-            var infalator = activity.LayoutInflater;
-            // Theme constant 3 is passed straight to AlertDialog.Builder as the dialog theme.
-            var builder = new AlertDialog.Builder(activity, 3);
-            var dialogLayout = infalator.Inflate(Resource.Layout.customAlertDialog, null);
+            var inflater = activity.LayoutInflater;
+            var builder = new AlertDialog.Builder(activity, AlertDialog.ThemeHoloLight);
+            var dialogLayout = inflater.Inflate(Resource.Layout.customAlertDialog, null);
             builder.SetView(dialogLayout);
             var dialog = builder.Create();
             var text = (TextView) dialogLayout.FindViewById(Resource.Id.dialogText);
@@ -38,7 +37,7 @@ namespace com.mivalin.android.core
             text.SetText(config.Message, TextView.BufferType.Spannable);
             var ok = (Button) dialogLayout.FindViewById(Resource.Id.okBtn);
             // OK dismisses, then calls the config's OK callback.
-            ok.Click += (b, c) => { dialog.Dismiss(); if (config.OnOk != null) config.OnOk(); };
+            ok.Click += (sender, args) => { dialog.Dismiss(); if (config.OnOk != null) config.OnOk(); };
             dialog.Show();
         }
 
@@ -46,9 +45,9 @@ namespace com.mivalin.android.core
         {
             var topActivity = Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
             var activity = topActivity.Activity;
-            var infalator = activity.LayoutInflater;
-            var builder = new AlertDialog.Builder(activity, 3);
-            var dialogLayout = infalator.Inflate(Resource.Layout.customConfirmDialog, null);
+            var inflater = activity.LayoutInflater;
+            var builder = new AlertDialog.Builder(activity, AlertDialog.ThemeHoloLight);
+            var dialogLayout = inflater.Inflate(Resource.Layout.customConfirmDialog, null);
             builder.SetView(dialogLayout);
             var dialog = builder.Create();
             var text = (TextView) dialogLayout.FindViewById(Resource.Id.dialogText);

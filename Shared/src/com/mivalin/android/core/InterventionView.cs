@@ -59,7 +59,7 @@ namespace com.mivalin.android.core
 
             // A transparent background and software layer let the loading animation draw over the
             // screen's own background.
-            loadingQrIv.SetBackgroundColor(new Color(0, 0, 0, 0));
+            loadingQrIv.SetBackgroundColor(Color.Transparent);
             loadingQrIv.SetLayerType(Android.Views.LayerType.Software, null);
 
 

@@ -135,7 +135,7 @@ namespace com.mivalin.android.core
             totalPriceTextView = this.FindViewById<CurrencyTextView>(Resource.Id.mainTotalTv);
 
             var set = this.CreateBindingSet<MainActivity, MainViewModel>();
-            set.Bind(totalPriceTextView).For(tp => tp.Text).To(z => z.Price);
+            set.Bind(totalPriceTextView).For(tp => tp.Text).To(vm => vm.Price);
 
             set.Apply();
 
@@ -179,7 +179,7 @@ namespace com.mivalin.android.core
 
 
 		private TextView GenerateAdminTextView() {
-            TextView adminText = new TextView ((Context)this);
+            TextView adminText = new TextView (this);
             adminText.Text = "Admin Mode - Order " + AppManager.instance.appUser.activeOrder.orderId;
             adminText.SetTextColor (Color.AntiqueWhite);
             adminText.TextAlignment = TextAlignment.Center;
@@ -416,17 +416,17 @@ namespace com.mivalin.android.core
         private void updateTotalItemsSize(MainActivity mainAct)
         {
             var resources = this.Resources;
-            var inchInPixels = resources.DisplayMetrics.Density;
-            var width = resources.GetDimension(Resource.Dimension.navbarTotaltemsInCartText) / inchInPixels;
+            var density = resources.DisplayMetrics.Density;
+            var baseTextSize = resources.GetDimension(Resource.Dimension.navbarTotaltemsInCartText) / density;
             TextView cartCounterTextView = mainAct.FindViewById<TextView>(Resource.Id.tvCartCounter);
 
             if (cartCounterTextView.Text.Length >= 3)
             {
-                var newSize = (float)((int) width) * 0.65f;
+                var newSize = (float)((int) baseTextSize) * 0.65f;
                 cartCounterTextView.SetTextSize(Android.Util.ComplexUnitType.Sp, newSize);
             }
             else {
-                cartCounterTextView.SetTextSize(Android.Util.ComplexUnitType.Sp, (int)width);
+                cartCounterTextView.SetTextSize(Android.Util.ComplexUnitType.Sp, (int)baseTextSize);
             }
         }
 
@@ -457,7 +457,7 @@ namespace com.mivalin.android.core
 		}
 
 
-        private void adu(object sender, EventArgs e) {
+        private void UpdateListWithOfflineItemsHandler(object sender, EventArgs e) {
             UpdateListWithOfflineItems();
         }
     }

@@ -103,7 +103,7 @@ namespace com.mivalin.android.core
             {
                 CloseDrawer();
                 var dialog = ShowEula(Resource.Layout.eula_read_only, Resource.Id.eulaReadOnlyWebView);
-                dialog.FindViewById(Resource.Id.eulaCloseBtn).Click += (b, c) => dialog.Dismiss();
+                dialog.FindViewById(Resource.Id.eulaCloseBtn).Click += (sender, args) => dialog.Dismiss();
             };
         }
 

@@ -48,8 +48,8 @@ namespace com.mivalin.android.core
             overrideFonts(root: false);
 
           
-            var tf = Mvx.Resolve<ILocalizationUtil>();
-            var boldTF = Typeface.CreateFromAsset(Assets, tf.GetBoldFontName());
+            var localizationUtil = Mvx.Resolve<ILocalizationUtil>();
+            var boldTF = Typeface.CreateFromAsset(Assets, localizationUtil.GetBoldFontName());
             var hThanksBold = (TextView)FindViewById(Resource.Id.transactionSuccess);
             hThanksBold.Typeface = boldTF;
             // Background load of the invoice image; as in InvoiceView, an exception on this

@@ -91,12 +91,12 @@ namespace com.mivalin.android.core
         {
             // The one shared client, with a 20 second timeout, is awaited, so the UI thread does
             // not wait for the response; a failed request is shown as an internal error.
-            string bdResspond = null;
-            var Uuid = new StringContent(AppManager.instance.appUser.uuid,Encoding.UTF8,"application/json");
+            string responseText = null;
+            var uuidContent = new StringContent(AppManager.instance.appUser.uuid,Encoding.UTF8,"application/json");
             HttpResponseMessage response;
             try
             {
-                response = await client.PostAsync(Shared.Configuration.getUserPayment3DSecureTokenFullUrl(), Uuid);
+                response = await client.PostAsync(Shared.Configuration.getUserPayment3DSecureTokenFullUrl(), uuidContent);
             }
             catch (System.Exception)
             {
@@ -107,14 +107,14 @@ namespace com.mivalin.android.core
             if (response.IsSuccessStatusCode)
             {
                 HttpContent content = response.Content;
-                bdResspond = await content.ReadAsStringAsync();
-                if (!string.IsNullOrEmpty(bdResspond))
+                responseText = await content.ReadAsStringAsync();
+                if (!string.IsNullOrEmpty(responseText))
                 {
                     // Errors come back as "Error_<code>"; the code after the first underscore goes
                     // to the view model, and a reply with no underscore throws on spliter[1].
-                    if (bdResspond.StartsWith("Error"))
+                    if (responseText.StartsWith("Error"))
                     {
-                        var spliter = bdResspond.Split('_');
+                        var spliter = responseText.Split('_');
                         var errorStatusCode = spliter[1];
                         var viewDispatcher = Mvx.Resolve<IMvxViewDispatcher>();
                         View.ViewModel.HandleErrorResponse(viewDispatcher, errorStatusCode);
@@ -122,7 +122,7 @@ namespace com.mivalin.android.core
                     }
                     else
                     {
-                        View.ViewModel.payTransaction(bdResspond);
+                        View.ViewModel.payTransaction(responseText);
                     }
 
                 }

@@ -122,7 +122,7 @@ namespace com.mivalin.android.core {
 
             if (selectedCard == null)
             {
-                cretaeToast(LanguageUtils.LocalizedString("selectCardBrand"));
+                createToast(LanguageUtils.LocalizedString("selectCardBrand"));
                 return false;
             }
 
@@ -176,7 +176,7 @@ namespace com.mivalin.android.core {
             return true;
         }
 
-        private void cretaeToast(String msg)
+        private void createToast(String msg)
         {
             validationToast = Toast.MakeText(this, msg, ToastLength.Short);
             validationToast.SetGravity(GravityFlags.Center | GravityFlags.CenterHorizontal, 0, 0);
@@ -270,10 +270,10 @@ namespace com.mivalin.android.core {
             }
         }
 
-        private void NavigateErrorView(PayMeError p1)
+        private void NavigateErrorView(PayMeError error)
         {
             IMvxViewDispatcher dispatcher = Mvx.Resolve<IMvxViewDispatcher>();
-            string statusErrorDetails = p1.StatusErrorDetails;
+            string statusErrorDetails = error.StatusErrorDetails;
             MvxViewModelRequest req = MvxViewModelRequest<ErrorStatusViewModel>.GetDefaultRequest();
             req.ParameterValues = new Dictionary<String, string>();
             req.ParameterValues.Add("errorText", statusErrorDetails);
