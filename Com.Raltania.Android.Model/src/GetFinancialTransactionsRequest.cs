@@ -42,7 +42,7 @@ namespace Com.Raltania.Android.Model
         /// </summary>
         protected GetFinancialTransactionsRequest (global::System.IntPtr javaReference, global::Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-        static System.IntPtr id_ctor_;
+        static System.IntPtr id_ctor;
         // Metadata.xml XPath constructor reference: path="/api/package[@name='com.raltania.android.model']/class[@name='GetFinancialTransactionsRequest']/constructor[@name='GetFinancialTransactionsRequest' and count(parameter)=0]"
         [global::Android.Runtime.Register (".ctor", "()V", "")]
         public GetFinancialTransactionsRequest ()
@@ -70,14 +70,14 @@ namespace Com.Raltania.Android.Model
 
                 // The constructor ID is looked up once and then reused. Two threads may both do
                 // the lookup, but they store the same value, so the race does no harm.
-                if (id_ctor_ == IntPtr.Zero)
-                    id_ctor_ = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
+                if (id_ctor == IntPtr.Zero)
+                    id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
                 // This path runs only for an exact GetFinancialTransactionsRequest. It uses the
                 // cached class and constructor, with no per-type lookup.
                 SetHandle (
-                        global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_),
+                        global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor),
                         JniHandleOwnership.TransferLocalRef);
-                JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_);
+                JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor);
             } finally {
             }
         }
